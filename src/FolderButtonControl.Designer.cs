@@ -1,0 +1,112 @@
+namespace ShowImagYUV
+{
+    partial class FolderButtonControl
+    {
+        /// <summary>
+        /// 必要なデザイナ変数です。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 使用中のリソースをすべてクリーンアップします。
+        /// </summary>
+        /// <param name="disposing">マネージ リソースが破棄される場合 true、破棄されない場合は false です。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region コンポーネント デザイナで生成されたコード
+
+        /// <summary>
+        /// デザイナ サポートに必要なメソッドです。このメソッド内容を
+        /// コード エディタで変更しないでください。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.m_TileGgroupBox = new System.Windows.Forms.GroupBox();
+            this.m_File_drop_DragTextBox = new ShowImagYUV.Drop_DragTextBox();
+            this.m_FileButton = new System.Windows.Forms.Button();
+            this.m_FolderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
+            this.m_TileGgroupBox.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // m_TileGgroupBox
+            // 
+            this.m_TileGgroupBox.Controls.Add(this.m_File_drop_DragTextBox);
+            this.m_TileGgroupBox.Controls.Add(this.m_FileButton);
+            this.m_TileGgroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_TileGgroupBox.Location = new System.Drawing.Point(0, 0);
+            this.m_TileGgroupBox.Name = "m_TileGgroupBox";
+            this.m_TileGgroupBox.Size = new System.Drawing.Size(282, 39);
+            this.m_TileGgroupBox.TabIndex = 3;
+            this.m_TileGgroupBox.TabStop = false;
+            // 
+            // m_File_drop_DragTextBox
+            // 
+            this.m_File_drop_DragTextBox.AllowDrop = true;
+            this.m_File_drop_DragTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_File_drop_DragTextBox.Location = new System.Drawing.Point(3, 15);
+            this.m_File_drop_DragTextBox.Name = "m_File_drop_DragTextBox";
+            this.m_File_drop_DragTextBox.Size = new System.Drawing.Size(201, 19);
+            this.m_File_drop_DragTextBox.TabIndex = 0;
+            // 
+            // m_FileButton
+            // 
+            this.m_FileButton.Dock = System.Windows.Forms.DockStyle.Right;
+            this.m_FileButton.Location = new System.Drawing.Point(204, 15);
+            this.m_FileButton.Name = "m_FileButton";
+            this.m_FileButton.Size = new System.Drawing.Size(75, 21);
+            this.m_FileButton.TabIndex = 1;
+            this.m_FileButton.Text = "Folder";
+            this.m_FileButton.UseVisualStyleBackColor = true;
+            this.m_FileButton.Click += new System.EventHandler(this.FileButton_Click);
+            // 
+            // FolderButtonControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.m_TileGgroupBox);
+            this.Name = "FolderButtonControl";
+            this.Size = new System.Drawing.Size(282, 39);
+            this.m_TileGgroupBox.ResumeLayout(false);
+            this.m_TileGgroupBox.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.GroupBox m_TileGgroupBox;
+        private Drop_DragTextBox m_File_drop_DragTextBox;
+        private System.Windows.Forms.Button m_FileButton;
+        protected System.Windows.Forms.FolderBrowserDialog m_FolderBrowserDialog;
+
+        public string TileText
+        {
+            get { return this.m_TileGgroupBox.Text; }
+            set { this.m_TileGgroupBox.Text = value; }
+        }
+
+        public string FileName
+        {
+            get { return this.m_File_drop_DragTextBox.Text; }
+        }
+       private string m_Title = "Select the file";
+        public string Title
+        {
+            get { return m_Title; }
+            set { m_Title = value; }
+        }
+
+        public string ButtonText
+        {
+            get { return m_FileButton.Text; }
+            set { m_FileButton.Text = value; }
+        }
+    }
+}
