@@ -14,7 +14,7 @@ namespace ShowImagYUV
             Application.EnableVisualStyles();
             // This must run before any window is created, or Windows Forms throws.
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new ShowAYUV_MainForm());
+            Application.Run(new ShowYUV());
         }
     }
 }

@@ -40,7 +40,9 @@ namespace ShowImagYUV
             eYCbCr420PlanePacket10Bit = 25,  //25
             eYCbCr422PlanePacket10BitPack = 26,  //26
             eYCbCr420PlanePacket10BitPack = 27,  //27
-            eRaw10BitPack = 28
+            eRaw10BitPack = 28,
+            eYCbCr422Page,
+            eNoConvert
         }
 
         public enum eEdian
@@ -108,17 +110,6 @@ namespace ShowImagYUV
             eBackImage = 0,
             eBackColor = 1
         }
-
-        /// <summary>
-        /// Fixed-point RGB to YCbCr weights in steps of 1/256; each luma row sums to 1 and each
-        /// chroma row sums to 0, so grey maps to zero chroma.
-        /// </summary>
-        static double[,] Matrix = new double[3, 3] 
-           { 
-                { 0.30078125, 0.5859375, 0.11328125 },
-                { -0.16796875, -0.33203125,  0.5 },
-                { 0.5, -0.41796875, -0.08203125 } 
-           };
     }
 
 

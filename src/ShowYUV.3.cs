@@ -343,7 +343,7 @@ namespace ShowImagYUV
                         // For these two formats the row stride is taken from the file itself, as
                         // file length divided by height. Otherwise rows are assumed to have no
                         // padding.
-                        if ((page_header_type_1 == eYUVFomat.eYCbCr422Page) || (page_header_type_1 == eYUVFomat.eYCbCr422PlanePacket12Bit))
+                        if ((page_header_type_1 == eYUVFomat.eYCbCr422Page) || (page_header_type_1 == eYUVFomat.eYCbCr422PlanePacket12bit))
                         {
                             pic_width = (int)FileLength / (int)this.m_HeightNumericUpDown.Value;
                         }

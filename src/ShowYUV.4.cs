@@ -583,7 +583,7 @@ namespace ShowImagYUV
                 switch ((eYUVFomat)m_YUVFormatComboBox.SelectedIndex)
                 {
                     case eYUVFomat.eYUVFomat420Plane:
-                        if ((eYUVFomat)m_ConvertComboBox.SelectedIndex == eYUVFomat.eYUV_ribery420)
+                        if ((eYUVFomat)m_ConvertComboBox.SelectedIndex == eYUVFomat.eYUVRibery)
                         {
                             this.ConvertYUV420_Ribery420();
                         }
@@ -595,7 +595,7 @@ namespace ShowImagYUV
                     case eYUVFomat.eYUVFomat422Plane:
                         MessageBox.Show(Resources.ConvertOnlyUsing, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case eYUVFomat.eYUV_ribery420:
+                    case eYUVFomat.eYUVRibery:
                         if ((eYUVFomat)m_ConvertComboBox.SelectedIndex == eYUVFomat.eYUVFomat420Plane)
                         {
                             this.ConvertRibery420_YUV420();
@@ -637,7 +637,7 @@ namespace ShowImagYUV
                                 // eNoConvert is listed with whatever sizes the previous file left.
                                 switch (m_ConvertComboBox.SelectedIndex)
                                 {
-                                    case (int)eYUVFomat.eYUV_ribery420:
+                                    case (int)eYUVFomat.eYUVRibery:
                                         DataWrite = this.ConvertImage_Ribery420(OrgImgeFile[i], DesImgeFile[i], Data_Size);
                                         break;
                                     case (int)eYUVFomat.eYUVFomat420Plane:
@@ -672,7 +672,7 @@ namespace ShowImagYUV
                                         this.CovertImageYCbCrPlanePacket12_16((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i],Data_Size);
                                         break;
                                     case (int)eYUVFomat.eRaw10BitPack:
-                                    case (int)eYUVFomat.eRaw10_1:
+                                    case (int)eYUVFomat.eYCbCr422PlanePacket10Bit:
                                         this.CovertImageYCbCrPlanePacket10((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i],Data_Size);
                                         break;
                                     case (int)eYUVFomat.eNoConvert:

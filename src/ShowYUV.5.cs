@@ -27,7 +27,7 @@ namespace ShowImagYUV
 				// Only the two packed-16 formats take the 16-bit path. Every other format is
 				// treated as 12-bit packing. The endian unit passed to ConvertFormat later has to
 				// match the packing chosen here.
-				if ( FormatType == eYUVFomat.eYCbCrPacked16Bit || FormatType == eYUVFomat.eYCbCrPacked12packet16Bit )
+				if ( FormatType == eYUVFomat.eYCbCr422Plane16bit || FormatType == eYUVFomat.eYCbCr422PlanePacket16bit )
 				{
 					GetYUV16FromImag(OrgFileName, out Y_Data, out UV_Data, FormatType);
 					EndiaFormat = eEndiaFormat.eEndiaFormatUshort;

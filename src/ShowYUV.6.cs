@@ -250,18 +250,18 @@ namespace ShowImagYUV
             // order.
             switch ((eYUVFomat)(m_ConvertComboBox.SelectedIndex))
             {
-                case eYUVFomat.eYCbCrANYxPlanePacket10Bit:
-                case eYUVFomat.eYCbCrANYxPlanePacket10BitPack:
-                case eYUVFomat.eYCbCrPlanePacket10BitPack:
-                case eYUVFomat.eYCbCrPlanePacket10Bit:
-                case eYUVFomat.eYCoCgPlanePacket10Bit:
-                case eYUVFomat.eYCoCgPlanePacket10BitPack:
-                case eYUVFomat.eRGBPlanePacket10Bit:
-                case eYUVFomat.eRGBPlanePacket10BitPack:
+                case eYUVFomat.eRGB8888:
+                case eYUVFomat.eRGB4444:
+                case eYUVFomat.eYCbCr422Plane16bit:
+                case eYUVFomat.eYCbCr422Plane12bit:
+                case eYUVFomat.eYCbCr420Plane12bit:
+                case eYUVFomat.eYCbCr422PlanePacket12bit:
+                case eYUVFomat.eYCbCr420PlanePacket12bit:
+                case eYUVFomat.eYCbCr422PlanePacket16bit:
                     m_FormatConvertEdianPanel.Enabled = true;
-                    // The ANYx formats use the RGBA_IPO choice in place of the endian choice.
-                    if ((eYUVFomat)(m_ConvertComboBox.SelectedIndex) == eYUVFomat.eYCbCrANYxPlanePacket10Bit ||
-                        (eYUVFomat)(m_ConvertComboBox.SelectedIndex) == eYUVFomat.eYCbCrANYxPlanePacket10BitPack)
+                    // The RGB formats use the RGBA_IPO choice in place of the endian choice.
+                    if ((eYUVFomat)(m_ConvertComboBox.SelectedIndex) == eYUVFomat.eRGB8888 ||
+                        (eYUVFomat)(m_ConvertComboBox.SelectedIndex) == eYUVFomat.eRGB4444)
                     {
                         m_ConvertEdianFormatdropDownComboBox.Enabled = false;
                         m_CovertRGBA_IPOdropDownComboBox.Enabled = true;
@@ -281,20 +281,24 @@ namespace ShowImagYUV
             //所有Convert Combo 要註冊
             switch (m_ConvertComboBox.SelectedIndex)
             {
-                case (int)eYUVFomat.eYCbCr420PlaneC0C1:
-                case (int)eYUVFomat.eYCbCr420PlaneC1C0:
-                case (int)eYUVFomat.eYCbCr420PlanePacket10Bit:
-                case (int)eYUVFomat.eYCbCr420PlanePacket10BitPack:
-                case (int)eYUVFomat.eYCbCr420PlaneTo16RowPackByC0:
-                case (int)eYUVFomat.eYCbCr420PlaneTo16RowPackByC1:
-                case (int)eYUVFomat.eYCbCrANYxPlanePacket10Bit:
-                case (int)eYUVFomat.eYCbCrANYxPlanePacket10BitPack:
-                case (int)eYUVFomat.eYCoCgPlanePacket10Bit:
-                case (int)eYUVFomat.eYCoCgPlanePacket10BitPack:
-                case (int)eYUVFomat.eRGBPlanePacket10Bit:
-                case (int)eYUVFomat.eRGBPlanePacket10BitPack:
-                case (int)eYUVFomat.eBayerRGBPlane10BitPack:
-                case (int)eYUVFomat.eBayerRGBPlane10Bit:
+                case (int)eYUVFomat.eYUVFomat420Plane:
+                case (int)eYUVFomat.eYUVFomat422Plane:
+                case (int)eYUVFomat.eYUVFomat422Pixel:
+                case (int)eYUVFomat.eYCbCr422Plane16bit:
+                case (int)eYUVFomat.eYCbCr422Plane12bit:
+                case (int)eYUVFomat.eYCbCr420Plane12bit:
+                case (int)eYUVFomat.eYCbCr422PlanePixel:
+                case (int)eYUVFomat.eYCbCr420PlanePixel:
+                case (int)eYUVFomat.eYUVRibery:
+                case (int)eYUVFomat.eRGB8888:
+                case (int)eYUVFomat.eRGB4444:
+                case (int)eYUVFomat.eRGB565:
+                case (int)eYUVFomat.eRGB5551:
+                case (int)eYUVFomat.eYCbCr422PlanePacket12bit:
+                case (int)eYUVFomat.eYCbCr420PlanePacket12bit:
+                case (int)eYUVFomat.eYCbCr422PlanePacket16bit:
+                case (int)eYUVFomat.eYCbCr422PlanePacket10Bit:
+                case (int)eYUVFomat.eRaw10BitPack:
                     m_ConvertButton.Enabled = true;
                     break;
                 default:
@@ -397,7 +401,7 @@ namespace ShowImagYUV
                 int y_size, C_size;
                 switch ((eYUVFomat)m_YUVFormatComboBox.SelectedIndex)
                 {
-                    case eYUVFomat.eYCbCrPlanePacket8Bit:
+                    case eYUVFomat.eYUVFomat420Plane:
                         #region "eYCbCrANYx444PlanePacket8Bit:"
                         byte[] RGBData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
                         if (File.Exists(YuvFileName))
@@ -448,16 +452,16 @@ namespace ShowImagYUV
                     default:
                         System.Windows.Forms.MessageBox.Show(Resources.File420Error, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
-                    case eYUVFomat.eYCbCrANYxPlanePacket10Bit:
-                    case eYUVFomat.eRGBPlanePacket10Bit:
+                    case eYUVFomat.eYCbCr422PlanePacket10BitPack:
+                    case eYUVFomat.eYCbCr420PlanePacket10BitPack:
                         // Plane size uses integer maths with the multiply first. Width 1920 gives
                         // 1920*60/48 = 2400 bytes per row. The same value is passed for Y and
                         // chroma.
                         ShowMovieYCbCrPlanePacket10Bit(Pic_width, Pic_Height, YuvFileName,
                             Pic_width * 60 / 48 * Pic_Height, Pic_width * 60 / 48 * Pic_Height);
                         break;
-                    case eYUVFomat.eYCbCrPlanePacket10Bit:
-                    case eYUVFomat.eYCoCgPlanePacket10Bit:
+                    case eYUVFomat.eYCbCr422PlanePacket10Bit:
+                    case eYUVFomat.eYCbCr420PlanePacket10Bit:
                         // Width 1920 gives 1920*4/3 = 2560 bytes per row.
                         ShowMovieYCbCrPlanePacket10Bit(Pic_width, Pic_Height, YuvFileName,
     Pic_width * 4 / 3 * Pic_Height, Pic_width * 4 / 3 * Pic_Height);

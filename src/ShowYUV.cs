@@ -244,49 +244,49 @@ namespace ShowImagYUV
             // cursor.
             switch (m_YUVFormatComboBox.SelectedIndex)
             {
-                case (int)eYUVFomat.eYCbCr420Plane:
+                case (int)eYUVFomat.eYUVFomat420Plane:
                     {
                         bret = ShowYUV420PlaneFile();
                         break;
                     }
 
-                case (int)eYUVFomat.eYCbCr422Plane:
+                case (int)eYUVFomat.eYUVFomat422Plane:
                     {
                         bret = ShowYUV422PlaneFile();
                         break;
                     }
 
-                case (int)eYUVFomat.eYCbCr422Y1Cb12Y2Cr12Packet:
+                case (int)eYUVFomat.eYCbYCr422:
                     {
                         bret = ShowYUV422Y1Cb12Y2Cr12PacketFile();
                         break;
                     }
-                case (int)eYUVFomat.eYCbCr422yuyvPacket:
+                case (int)eYUVFomat.eYUVFomat422Pixel:
                     {
                         bret = ShowYUV422PacketFile();
                         break;
                     }
-                case (int)eYUVFomat.eYCbCr422yuyvAWA:
+                case (int)eYUVFomat.eYUVRibery:
                     {
                         bret = ShowRiberyFile();
                         break;
                     }
-                case (int)eYUVFomat.eGrayScale:
+                case (int)eYUVFomat.eImageFile:
                     {
                         bret = ShowImageFile();
                         break;
                     }
-                case (int)eYUVFomat.eRAW8bit:
+                case (int)eYUVFomat.eRAW8:
                     {
                         bret = ShowRAW8File();
                         break;
                     }
-                case (int)eYUVFomat.eRAW12bitPackeAW31:
+                case (int)eYUVFomat.eRAW12:
                     {
                         bret = ShowRAW12File(12);
                         break;
                     }
-                case (int)eYUVFomat.eRAW16bitYCbCrPacket:
+                case (int)eYUVFomat.eRAW16:
                     {
                         bret = ShowRAW16File();
                         break;
@@ -311,13 +311,13 @@ namespace ShowImagYUV
                         bret = ShowRGBFile(eYUVFomat.eRGB5551);
                         break;
                     }
-                case (int)eYUVFomat.eYuv444Plane:
+                case (int)eYUVFomat.eYUVFomat444Plane:
                     {
                         bret = ShowYUV444File();
                         break;
                     }
-                case (int)eYUVFomat.eYCbCr420PlanePacket:
-                case (int)eYUVFomat.eYCbCr422PlanePacket:
+                case (int)eYUVFomat.eYCbCr420PlanePixel:
+                case (int)eYUVFomat.eYCbCr422PlanePixel:
                     {
                         // The combo index is cast back to the enum, so the combo items must stay
                         // in the same order as eYUVFomat.
@@ -325,10 +325,10 @@ namespace ShowImagYUV
 
                         break;
                     }
-                case (int)eYUVFomat.eYCbCr420PlanePacket12Bit:
-                case (int)eYUVFomat.eYCbCr420PlanePacket16Bit:
-                case (int)eYUVFomat.eYCbCr422PlanePacket12Bit:
-                case (int)eYUVFomat.eYCbCr422PlanePacket16Bit:
+                case (int)eYUVFomat.eYCbCr420PlanePacket12bit:
+                case (int)eYUVFomat.eYCbCr420PlanePacket16bit:
+                case (int)eYUVFomat.eYCbCr422PlanePacket12bit:
+                case (int)eYUVFomat.eYCbCr422PlanePacket16bit:
                     {
                         bret = ShowYUVPacketPlaneFile12_16((eYUVFomat)m_YUVFormatComboBox.SelectedIndex);
                         break;
@@ -346,20 +346,20 @@ namespace ShowImagYUV
                         bret = ShowYUV422PlaneChnage((eYUVFomat)m_YUVFormatComboBox.SelectedIndex);
                         break;
                     }
-                case (int)eYUVFomat.eYCbCr422Plane10Bit:
-                case (int)eYUVFomat.eYCbCr420Plane10Bit:
+                case (int)eYUVFomat.eYCbCr422PlanePacket10Bit:
+                case (int)eYUVFomat.eYCbCr420PlanePacket10Bit:
                     {
                         bret = ShowYUVPlaneFile10((eYUVFomat)m_YUVFormatComboBox.SelectedIndex);
                         break;
                     }
 
-                case (int)eYUVFomat.eYCbCr422Plane10BitPack:
-                case (int)eYUVFomat.eYCbCr420Plane10BitPack:
+                case (int)eYUVFomat.eYCbCr422PlanePacket10BitPack:
+                case (int)eYUVFomat.eYCbCr420PlanePacket10BitPack:
                     {
                         bret = ShowYUVPlaneFile10Pack((eYUVFomat)m_YUVFormatComboBox.SelectedIndex);
                         break;
                     }
-                case (int)eYUVFomat.eRAW10bit:
+                case (int)eYUVFomat.eRaw10BitPack:
                     {
                         bret = ShowRAW10File();
                         break;
@@ -947,7 +947,7 @@ namespace ShowImagYUV
 
                 int iPacketSize;
                 eEndiaFormat iEndian;
-                if ((eYUVFomat.eYCbCr420PlanePacket16Bit == YUVFomat) || (eYUVFomat.eYCbCr422PlanePacket16Bit == YUVFomat))
+                if ((eYUVFomat.eYCbCr420PlanePacket16bit == YUVFomat) || (eYUVFomat.eYCbCr422PlanePacket16bit == YUVFomat))
                 {
                     // In this layout, each line of luma or of interleaved chroma is width * 2
                     // bytes at 16 bits.
@@ -991,7 +991,7 @@ namespace ShowImagYUV
                 {
                     // The 12-bit and 16-bit branches must test the same two formats as the row
                     // size choice above. Otherwise the decoder would misread the row length.
-                    if ((eYUVFomat.eYCbCr420PlanePacket16Bit == YUVFomat) || (eYUVFomat.eYCbCr422PlanePacket16Bit == YUVFomat))
+                    if ((eYUVFomat.eYCbCr420PlanePacket16bit == YUVFomat) || (eYUVFomat.eYCbCr422PlanePacket16bit == YUVFomat))
                     {
                         this.m_PictureBox.Image = ShowYUVPacketPlane_Icon16(YData, CbCrData, iWidth, iHeight, YUVFomat);
                     }
