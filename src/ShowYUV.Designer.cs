@@ -440,7 +440,27 @@ namespace ShowImagYUV
             "YCbCr444(Planar)",
             "YCbCr422(Planar 16bit)",
             "YCbCr422(Planar 12bit)",
-            "YCbCr420(Planar 12bit)"});
+            "YCbCr420(Planar 12bit)",
+            "YCbCr422(Semi-Planar)",
+            "YCbCr420(Semi-Planar)",
+            "YUV420(Tile 64x16)",
+            "RAW 8bit",
+            "RAW 12bit",
+            "RAW 16bit",
+            "RGB8888",
+            "RGB4444",
+            "RGB565",
+            "RGB5551",
+            "YCbCr422(Semi-Planar 12bit)",
+            "YCbCr420(Semi-Planar 12bit)",
+            "YCbCr422(Semi-Planar 16bit)",
+            "YCbCr420(Semi-Planar 16bit)",
+            "YCbCr422(Planar, 32 byte fillers)",
+            "YCbCr422(Planar 10bit)",
+            "YCbCr420(Planar 10bit)",
+            "YCbCr422(Planar 10bit Pack)",
+            "YCbCr420(Planar 10bit Pack)",
+            "RAW 10bit Pack"});
             this.m_ConvertComboBox.Location = new System.Drawing.Point(5, 17);
             this.m_ConvertComboBox.Name = "m_ConvertComboBox";
             this.m_ConvertComboBox.Size = new System.Drawing.Size(166, 20);
@@ -485,7 +505,27 @@ namespace ShowImagYUV
             "YCbCr444(Planar)",
             "YCbCr422(Planar 16bit)",
             "YCbCr422(Planar 12bit)",
-            "YCbCr420(Planar 12bit)"});
+            "YCbCr420(Planar 12bit)",
+            "YCbCr422(Semi-Planar)",
+            "YCbCr420(Semi-Planar)",
+            "YUV420(Tile 64x16)",
+            "RAW 8bit",
+            "RAW 12bit",
+            "RAW 16bit",
+            "RGB8888",
+            "RGB4444",
+            "RGB565",
+            "RGB5551",
+            "YCbCr422(Semi-Planar 12bit)",
+            "YCbCr420(Semi-Planar 12bit)",
+            "YCbCr422(Semi-Planar 16bit)",
+            "YCbCr420(Semi-Planar 16bit)",
+            "YCbCr422(Planar, 32 byte fillers)",
+            "YCbCr422(Planar 10bit)",
+            "YCbCr420(Planar 10bit)",
+            "YCbCr422(Planar 10bit Pack)",
+            "YCbCr420(Planar 10bit Pack)",
+            "RAW 10bit Pack"});
             this.m_YUVFormatComboBox.Location = new System.Drawing.Point(6, 16);
             this.m_YUVFormatComboBox.Name = "m_YUVFormatComboBox";
             this.m_YUVFormatComboBox.Size = new System.Drawing.Size(171, 20);
