@@ -661,10 +661,12 @@ namespace ShowImagYUV
                                     case (int)eYUVFomat.eRGB5551:
                                         this.CovertImageRGB(eYUVFomat.eRGB5551, OrgImgeFile[i], DesImgeFile[i], Data_Size);
                                         break;
-                                    case (int)eYUVFomat.eYCbCr422Plane16bit:
-                                    case (int)eYUVFomat.eYCbCr422PlanePacket16bit:
+                                    case (int)eYUVFomat.eYCbCr422PlanePixel:
+                                    case (int)eYUVFomat.eYCbCr420PlanePixel:
                                         this.CovertImageYCbCrPlanePacket((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i], Data_Size);
                                         break;
+                                    case (int)eYUVFomat.eYCbCr422Plane16bit:
+                                    case (int)eYUVFomat.eYCbCr422PlanePacket16bit:
                                     case (int)eYUVFomat.eYCbCr422Plane12bit:
                                     case (int)eYUVFomat.eYCbCr420Plane12bit:
                                     case (int)eYUVFomat.eYCbCr422PlanePacket12bit:

@@ -449,8 +449,7 @@ namespace ShowImagYUV
 
 		/// <summary>
 		/// Saves the current picture as planar 420. The chroma loops use half the luma width and
-		/// height, which covers only the upper half of the full-height arrays GetYUVFromImag gives
-		/// for this format.
+		/// height, the size of the chroma arrays GetYUVFromImag gives for this format.
 		/// </summary>
 		private void CovertImageYuv420()
 		{
@@ -809,9 +808,9 @@ namespace ShowImagYUV
 
 			//	Init
 			Y_Data	= new byte[Tmp.Width,      Tmp.Height];
-			// The 422 and 420 plane formats both get half-width, full-height chroma. The 420
-			// halving in rows is left to the writer.
-			if ( (FormatType == eYUVFomat.eYUVFomat422Plane) || (FormatType == eYUVFomat.eYUVFomat420Plane) )
+			// The 422 plane and pixel formats both get half-width, full-height chroma; 420 takes the
+			// default below.
+			if ( (FormatType == eYUVFomat.eYUVFomat422Plane) || (FormatType == eYUVFomat.eYUVFomat422Pixel) )
 			{
 				U_Data	= new byte[Tmp.Width / 2, Tmp.Height];
 				V_Data	= new byte[Tmp.Width / 2, Tmp.Height];
@@ -847,7 +846,7 @@ namespace ShowImagYUV
 
 					Y_Data[x, y] = RGB2Y(Color.R, Color.G, Color.B);
 
-					if ( (FormatType == eYUVFomat.eYUVFomat422Plane) || (FormatType == eYUVFomat.eYUVFomat420Plane) )
+					if ( (FormatType == eYUVFomat.eYUVFomat422Plane) || (FormatType == eYUVFomat.eYUVFomat422Pixel) )
 					{
 						if ( (x % 2) != 0 )
 						{
@@ -900,10 +899,10 @@ namespace ShowImagYUV
 			out byte[,]		Y_Data,
 			out byte[,]		UV_Data,									eYUVFomat											FormatType)
 		{
-			System.Drawing.Bitmap Tmp = new Bitmap(m_FileNameextBox.Text);
+			System.Drawing.Bitmap Tmp = new Bitmap(FileName);
 			// Three bytes per two pixels. For example, width 640 gives 960.
 			int	Width	= Tmp.Width * 3 / 2;
-			if ( (Tmp.Width % 1) == 1 )	Width ++;
+			if ( (Tmp.Width % 2) == 1 )	Width ++;
 
 			//	Init
 			Y_Data	= new byte[Width, Tmp.Height];
@@ -979,7 +978,7 @@ namespace ShowImagYUV
 			out byte[,]		Y_Data,
 			out byte[,]		UV_Data,									eYUVFomat											FormatType)
 		{
-			System.Drawing.Bitmap Tmp = new Bitmap(m_FileNameextBox.Text);
+			System.Drawing.Bitmap Tmp = new Bitmap(FileName);
 			// Four bytes per three pixels. For example, width 300 gives 400.
 			int	Width	= Tmp.Width * 4 / 3;
 
@@ -1118,7 +1117,7 @@ namespace ShowImagYUV
 			out byte[,]		Y_Data,
 			out byte[,]		UV_Data,									eYUVFomat											FormatType)
 		{
-			System.Drawing.Bitmap Tmp = new Bitmap(m_FileNameextBox.Text);
+			System.Drawing.Bitmap Tmp = new Bitmap(FileName);
 			// Two bytes per pixel. For example, width 640 gives 1280.
 			int	Width	= Tmp.Width * 2;
 
