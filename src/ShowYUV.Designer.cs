@@ -778,7 +778,7 @@ namespace ShowImagYUV
                 this.m_PictureBox.TabIndex = 0;
                 this.m_PictureBox.TabStop = false;
                 this.m_PictureBox.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PictureBox_MouseMove);
-                this.m_PictureBox.Resize += new System.EventHandler(this.ShowYUV_Resize);
+                this.Resize += new System.EventHandler(this.ShowYUV_Resize);
                 // 
                 // m_ContextMenuStrip
                 // 
