@@ -13,25 +13,11 @@ namespace ShowImagYUV.Tests
 	/// The Convert job. The pictures are red (Y 76, Cb 84, Cr 255) on their left half and grey 128
 	/// (Y, Cb, Cr all 128) on their right half.
 	/// </summary>
-	public class ConvertTests : IDisposable
+	public class ConvertTests : MainWindowTest
 	{
-		readonly ShowYUV m_Form = new ShowYUV();
-		readonly string m_Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-
-		public ConvertTests()
-		{
-			Directory.CreateDirectory(m_Folder);
-			m_Form.Show();
-		}
-		public void Dispose()
-		{
-			m_Form.Dispose();
-			Directory.Delete(m_Folder, true);
-		}
-
 		string Picture(string a_Name, int a_Width, int a_Height)
 		{
-			string a_Path = Path.Combine(m_Folder, a_Name);
+			string a_Path = In(a_Name);
 			using (var a_Bitmap = new Bitmap(a_Width, a_Height))
 			{
 				for (int y = 0; y < a_Height; y++)
@@ -45,7 +31,7 @@ namespace ShowImagYUV.Tests
 		/// <summary>Converts a_Source as the Convert button does, saving to out.bin.</summary>
 		byte[] Convert(F a_From, string a_Source, F a_To, int a_Endian = 1)
 		{
-			string a_Out = Path.Combine(m_Folder, "out.bin");
+			string a_Out = In("out.bin");
 			File.Delete(a_Out);
 			Ui.Get<ComboBox>(m_Form, "m_YUVFormatComboBox").SelectedIndex = (int)a_From;
 			Ui.Get<ComboBox>(m_Form, "m_ConvertComboBox").SelectedIndex = (int)a_To;
@@ -68,8 +54,8 @@ namespace ShowImagYUV.Tests
 		public void Convert_Yuv420Planar_HasQuarterChromaPlanes()
 		{
 			Assert.Equal(B(76, 76, 128, 128, 76, 76, 128, 128, 84, 128, 255, 128), Convert(F.eYUVFomat420Plane));
-			Assert.Equal("FileName,Width,Height|" + Path.Combine(m_Folder, "out.bin") + ",4,2",
-				string.Join("|", File.ReadAllLines(Path.Combine(m_Folder, "ReadMe.txt"))));
+			Assert.Equal("FileName,Width,Height|" + In("out.bin") + ",4,2",
+				string.Join("|", File.ReadAllLines(In("ReadMe.txt"))));
 		}
 
 		[Fact]
@@ -129,13 +115,13 @@ namespace ShowImagYUV.Tests
 		public void Convert_OddWidth_IsRefused()
 		{
 			Assert.Null(Convert(F.eYUVFomat420Plane, 3));
-			Assert.Equal(new[] { "FileName,Width,Height" }, File.ReadAllLines(Path.Combine(m_Folder, "ReadMe.txt")));
+			Assert.Equal(new[] { "FileName,Width,Height" }, File.ReadAllLines(In("ReadMe.txt")));
 		}
 
 		[Fact]
 		public void Convert_Folder_WritesEveryPictureAndReadMe()
 		{
-			string a_Source = Path.Combine(m_Folder, "src"), a_Dest = Path.Combine(m_Folder, "dst");
+			string a_Source = In("src"), a_Dest = In("dst");
 			Directory.CreateDirectory(a_Source);
 			Directory.CreateDirectory(a_Dest);
 			File.Move(Picture("a.png", 4, 2), Path.Combine(a_Source, "a.png"));
@@ -158,7 +144,7 @@ namespace ShowImagYUV.Tests
 			var a_Random = new Random(1);
 			byte[] a_Planes = new byte[64 * 32 * 3 / 2];
 			a_Random.NextBytes(a_Planes);
-			string a_Source = Path.Combine(m_Folder, "in.yuv");
+			string a_Source = In("in.yuv");
 			File.WriteAllBytes(a_Source, a_Planes);
 			Ui.Get<NumericUpDown>(m_Form, "m_WidthNumericUpDown").Value = 64;
 			Ui.Get<NumericUpDown>(m_Form, "m_HeightNumericUpDown").Value = 32;

@@ -8,22 +8,8 @@ using Xunit;
 namespace ShowImagYUV.Tests
 {
 	/// <summary>The file name box (a drop from the file manager) and the Link form.</summary>
-	public class FileBoxTests : IDisposable
+	public class FileBoxTests : MainWindowTest
 	{
-		readonly ShowYUV m_Form = new ShowYUV();
-		readonly string m_Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-
-		public FileBoxTests()
-		{
-			Directory.CreateDirectory(m_Folder);
-			m_Form.Show();
-		}
-		public void Dispose()
-		{
-			m_Form.Dispose();
-			Directory.Delete(m_Folder, true);
-		}
-
 		static DragEventArgs Drag(string a_Format, object a_Data)
 		{
 			return new DragEventArgs(new DataObject(a_Format, a_Data), 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
@@ -34,7 +20,7 @@ namespace ShowImagYUV.Tests
 		}
 		string Make(string a_Name, params byte[] a_Bytes)
 		{
-			string a_Path = Path.Combine(m_Folder, a_Name);
+			string a_Path = In(a_Name);
 			File.WriteAllBytes(a_Path, a_Bytes);
 			return a_Path;
 		}
@@ -56,7 +42,7 @@ namespace ShowImagYUV.Tests
 		[Fact]
 		public void Link_JoinsTheFilesInListOrder_AndPutsTheOutputInTheFileBox()
 		{
-			string a_Out = Path.Combine(m_Folder, "linked.bin");
+			string a_Out = In("linked.bin");
 			string[] a_Dropped = { Make("a", 1, 1), Make("b", 2) };
 			string a_Picked = Make("c", 3, 3, 3);
 			Ui.Run(() => Ui.Click(m_Form, "button_Click_LinkFileTo1File"), f =>
@@ -82,7 +68,7 @@ namespace ShowImagYUV.Tests
 		{
 			var a_Messages = Ui.Run(() => Ui.Click(m_Form, "button_Click_LinkFileTo1File"), f =>
 			{
-				Ui.Get<File_ButtonControl>(f, "m_file_ButtonControl").FileName = Path.Combine(m_Folder, "linked.bin");
+				Ui.Get<File_ButtonControl>(f, "m_file_ButtonControl").FileName = In("linked.bin");
 				f.BeginInvoke(new Action(() =>
 				{
 					Ui.Click(f, "LinkFilebutton_Click");

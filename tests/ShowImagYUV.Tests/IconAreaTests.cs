@@ -11,18 +11,14 @@ namespace ShowImagYUV.Tests
 	/// <summary>
 	/// The icon-area divider of the picture menu, on an 8x2 picture: x 0 to 3 A, x 4 to 7 G.
 	/// </summary>
-	public class IconAreaTests : IDisposable
+	public class IconAreaTests : MainWindowTest
 	{
-		readonly ShowYUV m_Form = new ShowYUV();
-		readonly string m_Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 		readonly DivideDrawIconAreaFileForm m_Divide;
 		readonly DataTable m_Table;
 
 		public IconAreaTests()
 		{
-			Directory.CreateDirectory(m_Folder);
-			m_Form.Show();
-			string a_Path = Path.Combine(m_Folder, "in.yuv");
+			string a_Path = In("in.yuv");
 			byte[] a_Row = { 100, 100, 100, 100, 128, 128, 128, 128 };
 			File.WriteAllBytes(a_Path, a_Row.Concat(a_Row).Concat(new byte[] { 60, 60, 128, 128, 200, 200, 128, 128 }).ToArray());
 			ShowTests.Show(m_Form, a_Path, F.eYUVFomat420Plane, 8, 2);
@@ -30,16 +26,15 @@ namespace ShowImagYUV.Tests
 			m_Divide = Application.OpenForms.OfType<DivideDrawIconAreaFileForm>().Last();
 			m_Table = Ui.Get<DataTable>(m_Divide, "m_DrawIconAreaTable");
 		}
-		public void Dispose()
+		public override void Dispose()
 		{
 			m_Divide.Dispose();
-			m_Form.Dispose();
-			Directory.Delete(m_Folder, true);
+			base.Dispose();
 		}
 
 		string Ok()
 		{
-			return string.Join("|", Ui.Run(() => Ui.Click(m_Divide, "OK_Click"), Ui.File(Path.Combine(m_Folder, "icon.bin"))));
+			return string.Join("|", Ui.Run(() => Ui.Click(m_Divide, "OK_Click"), Ui.File(In("icon.bin"))));
 		}
 
 		[Fact]
@@ -47,7 +42,7 @@ namespace ShowImagYUV.Tests
 		{
 			m_Table.Rows.Add(4, 0, 4, 2, "0x00000100");
 			m_Table.Rows.Add(0, 0, 4, 2, null);
-			string a_Xml = Path.Combine(m_Folder, "areas.xml");
+			string a_Xml = In("areas.xml");
 			Ui.Run(() => Ui.Click(m_Divide, "Save_Click"), Ui.File(a_Xml));
 			Ui.Click(m_Divide, "Clear_Click");
 			Assert.Equal(0, m_Table.Rows.Count);
@@ -55,14 +50,14 @@ namespace ShowImagYUV.Tests
 			Assert.Equal(new object[] { 4, 0, 4, 2, "0x00000100" }, m_Table.Rows[0].ItemArray);
 
 			Assert.Equal("The end", Ok());
-			byte[] a_First = File.ReadAllBytes(Path.Combine(m_Folder, "icon0_4_2.bin"));
+			byte[] a_First = File.ReadAllBytes(In("icon0_4_2.bin"));
 			Assert.Equal(32, a_First.Length);
 			Assert.Equal(new byte[] { 255, 0, 65, 212 }, a_First.Take(4));
-			Assert.Equal(new byte[] { 255, 130, 130, 130 }, File.ReadAllBytes(Path.Combine(m_Folder, "icon1_4_2.bin")).Skip(28));
+			Assert.Equal(new byte[] { 255, 130, 130, 130 }, File.ReadAllBytes(In("icon1_4_2.bin")).Skip(28));
 
 			Ui.Get<RadioButton>(m_Divide, "radioButton").Checked = true;
 			Ok();
-			Assert.Equal(new byte[] { 0x0F, 0xD4 }, File.ReadAllBytes(Path.Combine(m_Folder, "icon0_4_2.bin")).Take(2));
+			Assert.Equal(new byte[] { 0x0F, 0xD4 }, File.ReadAllBytes(In("icon0_4_2.bin")).Take(2));
 		}
 
 		[Fact]
@@ -81,7 +76,7 @@ namespace ShowImagYUV.Tests
 			m_Table.Rows.Add(2, 0, 4, 2, null);
 			Assert.Equal("矩形が跨っていますよ", Ok());
 			Assert.Equal("0x00001020", m_Table.Rows[1][4]);
-			Assert.False(File.Exists(Path.Combine(m_Folder, "icon0_4_2.bin")));
+			Assert.False(File.Exists(In("icon0_4_2.bin")));
 		}
 	}
 }

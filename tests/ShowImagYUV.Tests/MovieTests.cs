@@ -8,21 +8,8 @@ using F = ShowImagYUV.ShowYUV.eYUVFomat;
 namespace ShowImagYUV.Tests
 {
 	/// <summary>Show Movie and Stop Movie: each frame is one flat colour, the last one A.</summary>
-	public class MovieTests : IDisposable
+	public class MovieTests : MainWindowTest
 	{
-		readonly ShowYUV m_Form = new ShowYUV();
-		readonly string m_Path = Path.GetTempFileName();
-
-		public MovieTests()
-		{
-			m_Form.Show();
-		}
-		public void Dispose()
-		{
-			m_Form.Dispose();
-			File.Delete(m_Path);
-		}
-
 		static byte[] Frame420(int a_Size, byte a_Y, byte a_Cb, byte a_Cr)
 		{
 			return Enumerable.Repeat(a_Y, a_Size).Concat(Enumerable.Repeat(a_Cb, a_Size / 4)).Concat(Enumerable.Repeat(a_Cr, a_Size / 4)).ToArray();
@@ -30,11 +17,12 @@ namespace ShowImagYUV.Tests
 
 		string Play(F a_Format, int a_Width, int a_Height, byte[] a_File, int a_StopAfter = 0)
 		{
-			File.WriteAllBytes(m_Path, a_File);
+			string a_Path = In("movie.yuv");
+			File.WriteAllBytes(a_Path, a_File);
 			Ui.Get<ComboBox>(m_Form, "m_YUVFormatComboBox").SelectedIndex = (int)a_Format;
 			Ui.Get<NumericUpDown>(m_Form, "m_WidthNumericUpDown").Value = a_Width;
 			Ui.Get<NumericUpDown>(m_Form, "m_HeightNumericUpDown").Value = a_Height;
-			Ui.Get<TextBox>(m_Form, "m_FileNameextBox").Text = m_Path;
+			Ui.Get<TextBox>(m_Form, "m_FileNameextBox").Text = a_Path;
 			return string.Join("|", Ui.Run(() =>
 			{
 				var a_Stop = new Timer { Interval = a_StopAfter + 1 };

@@ -13,32 +13,18 @@ namespace ShowImagYUV.Tests
 	/// Zoom, Save, the display area, the histogram and the picture menu, on the 4x2 picture of
 	/// ShowTests (left half A, right half G).
 	/// </summary>
-	public class PictureToolTests : IDisposable
+	public class PictureToolTests : MainWindowTest
 	{
-		readonly ShowYUV m_Form = new ShowYUV();
-		readonly string m_Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-
 		public PictureToolTests()
 		{
-			Directory.CreateDirectory(m_Folder);
-			m_Form.Show();
-			string a_Path = Path.Combine(m_Folder, "in.yuv");
+			string a_Path = In("in.yuv");
 			File.WriteAllBytes(a_Path, ShowTests.Yuv420());
 			ShowTests.Show(m_Form, a_Path, F.eYUVFomat420Plane, 4, 2);
-		}
-		public void Dispose()
-		{
-			m_Form.Dispose();
-			Directory.Delete(m_Folder, true);
 		}
 
 		Image Picture
 		{
 			get { return Ui.Get<PictureBox>(m_Form, "m_PictureBox").Image; }
-		}
-		string Out(string a_Name)
-		{
-			return Path.Combine(m_Folder, a_Name);
 		}
 
 		[Fact]
@@ -59,8 +45,8 @@ namespace ShowImagYUV.Tests
 			Ui.Get<NumericUpDown>(m_Form, "m_ZoomWidthNumericUpDown").Value = 40;
 			Ui.Click(m_Form, "m_ZoomButton_Click");
 			Ui.Get<SaveFileDialog>(m_Form, "m_SaveFileDialog").FilterIndex = 3;
-			Ui.Run(() => Ui.Click(m_Form, "m_SaveButton_Click"), Ui.File(Out("out.bmp")));
-			using (var a_Saved = new Bitmap(Out("out.bmp")))
+			Ui.Run(() => Ui.Click(m_Form, "m_SaveButton_Click"), Ui.File(In("out.bmp")));
+			using (var a_Saved = new Bitmap(In("out.bmp")))
 			{
 				Assert.Equal(System.Drawing.Imaging.ImageFormat.Bmp.Guid, a_Saved.RawFormat.Guid);
 				Assert.Equal(new Size(4, 2), a_Saved.Size);
@@ -79,7 +65,7 @@ namespace ShowImagYUV.Tests
 				f.DialogResult = DialogResult.OK;
 			});
 			Assert.Equal(Color.Blue.ToArgb(), a_Back.BackColor.ToArgb());
-			string a_Image = Out("back.png");
+			string a_Image = In("back.png");
 			new Bitmap(3, 3).Save(a_Image);
 			Ui.Run(() => a_Combo.SelectedIndex = 0, Ui.File(a_Image));
 			Assert.Equal(new Size(3, 3), a_Back.Image.Size);
@@ -115,10 +101,10 @@ namespace ShowImagYUV.Tests
 				Ui.Get<NumericUpDown>(f, "m_AnumericUpDown").Value = 9;
 				Ui.Click(f, "ApplyButton_Click");
 				f.BeginInvoke(new Action(() => { Ui.Click(f, "SaveButton_Click"); f.Close(); }));
-			}, Ui.File(Out("edit.png")));
+			}, Ui.File(In("edit.png")));
 			Assert.Equal(new[] { ShowTests.A, "1,65,0", "1,65,0" }, Enumerable.Range(0, 3).Select(x => ShowTests.Px(Picture, x, 0)));
 			Assert.Equal(9, ((Bitmap)Picture).GetPixel(3, 0).A);
-			using (var a_Saved = new Bitmap(Out("edit.png")))
+			using (var a_Saved = new Bitmap(In("edit.png")))
 			{
 				Assert.Equal("1,65,0", ShowTests.Px(a_Saved, 2, 0));
 			}

@@ -14,23 +14,10 @@ namespace ShowImagYUV.Tests
 	/// The Show job: every decoder of the Show switch on a small file whose colours are known.
 	/// A (Y 100, Cb 60, Cr 200) shows as 212,65,0 and G (Y, Cb, Cr all 128) as 130,130,130.
 	/// </summary>
-	public class ShowTests : IDisposable
+	public class ShowTests : MainWindowTest
 	{
 		public const string A = "212,65,0";
 		public const string G = "130,130,130";
-		readonly ShowYUV m_Form = new ShowYUV();
-		readonly string m_Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-
-		public ShowTests()
-		{
-			Directory.CreateDirectory(m_Folder);
-			m_Form.Show();
-		}
-		public void Dispose()
-		{
-			m_Form.Dispose();
-			Directory.Delete(m_Folder, true);
-		}
 
 		public static string Px(Image a_Image, int a_X, int a_Y)
 		{
@@ -82,7 +69,7 @@ namespace ShowImagYUV.Tests
 		}
 		string Show(byte[] a_Data, F a_Format, int a_Width, int a_Height, int a_Endian = 1, int a_ShowType = 0)
 		{
-			string a_Path = Path.Combine(m_Folder, "in.yuv");
+			string a_Path = In("in.yuv");
 			File.WriteAllBytes(a_Path, a_Data);
 			return Show(m_Form, a_Path, a_Format, a_Width, a_Height, a_Endian, a_ShowType);
 		}
@@ -147,7 +134,7 @@ namespace ShowImagYUV.Tests
 		[Fact]
 		public void Show_ImageFile_TakesItsSize()
 		{
-			string a_Path = Path.Combine(m_Folder, "in.png");
+			string a_Path = In("in.png");
 			using (var a_Bitmap = new Bitmap(3, 2))
 			{
 				a_Bitmap.SetPixel(2, 1, Color.FromArgb(10, 20, 30));

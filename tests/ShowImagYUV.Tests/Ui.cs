@@ -107,4 +107,27 @@ namespace ShowImagYUV.Tests
 			};
 		}
 	}
+
+	/// <summary>A shown main window, and a folder of the test's own for its files.</summary>
+	public abstract class MainWindowTest : IDisposable
+	{
+		protected readonly ShowYUV m_Form = new ShowYUV();
+		readonly string m_Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+		protected MainWindowTest()
+		{
+			System.IO.Directory.CreateDirectory(m_Folder);
+			m_Form.Show();
+		}
+		public virtual void Dispose()
+		{
+			m_Form.Dispose();
+			System.IO.Directory.Delete(m_Folder, true);
+		}
+		/// <summary>The path of a_Name in the test's folder.</summary>
+		protected string In(string a_Name)
+		{
+			return System.IO.Path.Combine(m_Folder, a_Name);
+		}
+	}
 }
