@@ -542,8 +542,8 @@ namespace ShowImagYUV
                 ReadYccData.V_Data = v_Data_2;
 
                 // Frames are double-buffered. The reader fills one output set (_1 or _2) while the
-                // other is converted and shown. The first frame is read and waited for before
-                // anything is shown.
+                // other is converted and shown. Each frame's read is waited for before anything
+                // is shown.
                 for (int fcount = 0; fcount < MovieCount; fcount++)
                 {
                     if (fcount == 0)
@@ -552,11 +552,12 @@ namespace ShowImagYUV
                         {
                             ReadYccData.StartRead();
                         });
-                        while (!ReadYccData.IsReadEnd)
-                        {
-                            Thread.Sleep(1);
-                        }
-
+                    }
+                    // Waits for the pending read to end before its target is switched and its set
+                    // is shown, so one DataRead never runs two reads on the same stream at once.
+                    while (!ReadYccData.IsReadEnd)
+                    {
+                        Thread.Sleep(1);
                     }
                     // The reader target is switched to the set that is not about to be shown. This
                     // must happen before the next StartRead below.
@@ -587,17 +588,12 @@ namespace ShowImagYUV
                     // frames.
                     if (fcount < (MovieCount - 1))
                     {
-                        // Waits for the previous read to end before starting the next, so one
-                        // DataRead never runs two reads on the same stream at once.
-                        while (!ReadYccData.IsReadEnd)
-                        {
-                            Thread.Sleep(1);
-                        }
+                        // Cleared before the read starts, so the read's own end is never overwritten.
+                        ReadYccData.IsReadEnd = false;
                         Task.Factory.StartNew(() =>
                         {
                             ReadYccData.StartRead();
                         });
-                        ReadYccData.IsReadEnd = false;
                     }
 
                     m_PictureBox.Image = ShowYUV_Icon(RGBData_pass, u_Data_pass, v_Data_pass, RGBData, Pic_width, Pic_Height, Up_width, false);
