@@ -107,9 +107,9 @@ namespace ShowImagYUV
                 // area already carry their new addresses.
                 if (iRectIndex > 0)
                 {
-                    // The previous row's Address must hold a hex string, with or without the 0x
-                    // prefix.
-                    UInt32 exAddress = Convert.ToUInt32((string)m_DrawIconAreaTable.Rows[iRectIndex - 1][m_AddressDataColumn], 16);
+                    // The previous row's Address holds a hex string, with or without the 0x
+                    // prefix; an empty one counts as 0.
+                    UInt32 exAddress = Convert.ToUInt32(m_DrawIconAreaTable.Rows[iRectIndex - 1][m_AddressDataColumn] as string, 16);
                     exAddress = (UInt32)(exAddress + rect[iRectIndex - 1].Height * rect[iRectIndex - 1].Width * 4);
                     m_DrawIconAreaTable.Rows[iRectIndex][m_AddressDataColumn] = "0x" + exAddress.ToString("X08");
                 }
@@ -147,40 +147,40 @@ namespace ShowImagYUV
                         {
                             // Each file is named base + index + "_" + width + "_" + height +
                             // extension, for example icon0_16_8.bin from icon.bin.
-                            FileStream file = new FileStream(pathName + Path.GetFileNameWithoutExtension(saveFileDialog.FileName) + index.ToString() + "_" + rect[index].Width.ToString() + "_" + rect[index].Height.ToString() + Path.GetExtension(saveFileDialog.FileName), FileMode.Create);
-                            BinaryWriter bw = new BinaryWriter(file);
-                            for (int j = 0; j < rect[index].Height; j++)
+                            using (FileStream file = new FileStream(pathName + Path.GetFileNameWithoutExtension(saveFileDialog.FileName) + index.ToString() + "_" + rect[index].Width.ToString() + "_" + rect[index].Height.ToString() + Path.GetExtension(saveFileDialog.FileName), FileMode.Create))
+                            using (BinaryWriter bw = new BinaryWriter(file))
                             {
-                                for (int i = 0; i < rect[index].Width; i++)
+                                for (int j = 0; j < rect[index].Height; j++)
                                 {
-                                    // Pixels are written row by row, starting at the area's
-                                    // top-left corner.
-                                    Color pixelColor = ImgaeData.GetPixel(i + rect[index].X, j  + rect[index].Y);
-
-                                    if (m_FormatRadioButton.Checked)
+                                    for (int i = 0; i < rect[index].Width; i++)
                                     {
-                                        // In 32-bit mode each pixel is written as the bytes A, B,
-                                        // G, R.
-                                        bw.Write(pixelColor.A);
-                                        bw.Write(pixelColor.B);
-                                        bw.Write(pixelColor.G);
-                                        bw.Write(pixelColor.R);
-                                    }
-                                    else
-                                    {
-                                        // In 16-bit mode each channel keeps only its high nibble.
-                                        // B=0x80 with A=0xFF gives 0x8F.
-                                        int WriteData1 = (pixelColor.B & 0xF0) | (pixelColor.A >> 4);
-                                        int WriteData2 = (pixelColor.R & 0xF0) | (pixelColor.G >> 4);
+                                        // Pixels are written row by row, starting at the area's
+                                        // top-left corner.
+                                        Color pixelColor = ImgaeData.GetPixel(i + rect[index].X, j  + rect[index].Y);
 
-                                        bw.Write((byte)WriteData1);
-                                        bw.Write((byte)WriteData2);
-                                    }
+                                        if (m_FormatRadioButton.Checked)
+                                        {
+                                            // In 32-bit mode each pixel is written as the bytes A, B,
+                                            // G, R.
+                                            bw.Write(pixelColor.A);
+                                            bw.Write(pixelColor.B);
+                                            bw.Write(pixelColor.G);
+                                            bw.Write(pixelColor.R);
+                                        }
+                                        else
+                                        {
+                                            // In 16-bit mode each channel keeps only its high nibble.
+                                            // B=0x80 with A=0xFF gives 0x8F.
+                                            int WriteData1 = (pixelColor.B & 0xF0) | (pixelColor.A >> 4);
+                                            int WriteData2 = (pixelColor.R & 0xF0) | (pixelColor.G >> 4);
 
+                                            bw.Write((byte)WriteData1);
+                                            bw.Write((byte)WriteData2);
+                                        }
+
+                                    }
                                 }
                             }
-                            bw.Close();
-                            file.Close();
                         }
                         MessageBox.Show("The end", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

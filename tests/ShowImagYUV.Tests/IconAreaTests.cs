@@ -77,6 +77,12 @@ namespace ShowImagYUV.Tests
 			Assert.Equal("矩形が跨っていますよ", Ok());
 			Assert.Equal("0x00001020", m_Table.Rows[1][4]);
 			Assert.False(File.Exists(In("icon0_4_2.bin")));
+			// An empty first address starts the chain at 0.
+			m_Table.Clear();
+			m_Table.Rows.Add(0, 0, 4, 2, null);
+			m_Table.Rows.Add(4, 0, 4, 2, null);
+			Assert.Equal("The end", Ok());
+			Assert.Equal("0x00000020", m_Table.Rows[1][4]);
 		}
 	}
 }
