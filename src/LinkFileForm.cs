@@ -39,19 +39,31 @@ namespace ShowImagYUV
 					// written.
 					FileStream a_outfp = File.Open(m_file_ButtonControl.FileName, FileMode.Create);
 					bool a_IsLink = false;
-					for (int l_row = 0; l_row < a_RowCount; l_row++)
+					try
 					{
-						string a_Name = (string)(m_LinkFilesDataGridViewClass[0, l_row].Value);
-						// Rows with an empty name or a missing file are skipped. The remaining
-						// files are written in row order.
-						if (string.IsNullOrEmpty(a_Name) == false && File.Exists(a_Name) == true)
+						for (int l_row = 0; l_row < a_RowCount; l_row++)
 						{
-							byte[] buf = File.ReadAllBytes(a_Name);
-							a_outfp.Write(buf, 0, buf.Length);
-							a_IsLink = true;
+							string a_Name = (string)(m_LinkFilesDataGridViewClass[0, l_row].Value);
+							// Rows with an empty name or a missing file are skipped. The remaining
+							// files are written in row order.
+							if (string.IsNullOrEmpty(a_Name) == false && File.Exists(a_Name) == true)
+							{
+								byte[] buf = File.ReadAllBytes(a_Name);
+								a_outfp.Write(buf, 0, buf.Length);
+								a_IsLink = true;
+							}
 						}
 					}
-					a_outfp.Close();
+					catch (Exception a_Error)
+					{
+						// A source that can't be read (or is the output itself) ends the join.
+						MessageBox.Show(a_Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
+					}
+					finally
+					{
+						a_outfp.Close();
+					}
 					// The name is recorded even when no source was written. In that case the
 					// output file is left empty.
 					m_LinkFileName = m_file_ButtonControl.FileName;

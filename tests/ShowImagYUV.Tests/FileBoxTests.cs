@@ -78,5 +78,25 @@ namespace ShowImagYUV.Tests
 			Assert.Equal(new[] { "Link元のFile名を設定して下さい。" }, a_Messages);
 			Assert.Equal("", Ui.Get<TextBox>(m_Form, "m_FileNameextBox").Text);
 		}
+
+		[Fact]
+		public void Link_OutputAmongTheSources_GivesTheErrorAndClosesTheOutput()
+		{
+			string a_Out = Make("linked.bin", 9);
+			var a_Messages = Ui.Run(() => Ui.Click(m_Form, "button_Click_LinkFileTo1File"), f =>
+			{
+				var a_Grid = Ui.Get<DataGridView>(f, "m_LinkFilesDataGridViewClass");
+				Ui.Call(f, "LinkFilesDataGridViewClass_DragDrop", a_Grid, Drag(DataFormats.FileDrop, new[] { Make("a", 1), a_Out }));
+				Ui.Get<File_ButtonControl>(f, "m_file_ButtonControl").FileName = a_Out;
+				f.BeginInvoke(new Action(() =>
+				{
+					Ui.Click(f, "LinkFilebutton_Click");
+					f.Close();
+				}));
+			});
+			Assert.Single(a_Messages);
+			Assert.Equal("", Ui.Get<TextBox>(m_Form, "m_FileNameextBox").Text);
+			using (File.Open(a_Out, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+		}
 	}
 }
