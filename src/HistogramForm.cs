@@ -169,7 +169,7 @@ namespace ShowImagYUV
 						iBHistogram[iValue]++;
 
 						iProgressValue++;
-						m_ProgressBar.Value = (iProgressValue*100) / iProgressMax;
+						m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 					}
 				}else{	// YCbCrヒストグラム
 					for(i=0; i<Pixels.Length; i++){
@@ -201,7 +201,7 @@ namespace ShowImagYUV
 						lSumBValue += iValue;
 
 						iProgressValue++;
-						m_ProgressBar.Value = (iProgressValue*100) / iProgressMax;
+						m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 					}
 				}
 			}else{
@@ -235,15 +235,16 @@ namespace ShowImagYUV
 						iBHistogram[iValue]++;
 
 						iProgressValue++;
-						m_ProgressBar.Value = (iProgressValue*100) / iProgressMax;
+						m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 					}
 				}
 			}
 				
 			// 閾値を設定
-			iRThreshold	= (int)m_RYThresholdNumericUpDown.Value;
-			iGThreshold	= (int)m_GCbThresholdNumericUpDown.Value;
-			iBThreshold	= (int)m_BCrThresholdNumericUpDown.Value;
+			// The spin boxes go past the int range; a larger threshold cuts no bar either.
+			iRThreshold	= (int)Math.Min(m_RYThresholdNumericUpDown.Value, int.MaxValue);
+			iGThreshold	= (int)Math.Min(m_GCbThresholdNumericUpDown.Value, int.MaxValue);
+			iBThreshold	= (int)Math.Min(m_BCrThresholdNumericUpDown.Value, int.MaxValue);
 
 			// ヒストグラム作成
 			int[] Height = new int[3] {m_RYHisPictureBox.Height, m_GCbHisPictureBox.Height, m_BCrHisPictureBox.Height};
@@ -256,7 +257,7 @@ namespace ShowImagYUV
 					HisPic[0].SetPixel(x,	   y,	Color.Black);
 					HisPic[0].SetPixel(x+1,	y,	Color.Black);
 					iProgressValue++;
-					m_ProgressBar.Value = (iProgressValue*100) / iProgressMax;
+					m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 				}
 				// G(Cb)
 				iOption	= (Math.Min(iGHistogram[x/2], iGThreshold) * Height[1]) / iGThreshold;
@@ -264,7 +265,7 @@ namespace ShowImagYUV
 					HisPic[1].SetPixel(x,	   y,	Color.Black);
 					HisPic[1].SetPixel(x+1,	y,	Color.Black);
 					iProgressValue++;
-					m_ProgressBar.Value = (iProgressValue*100) / iProgressMax;
+					m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 				}
 				// B(Cr)
 				iOption	= (Math.Min(iBHistogram[x/2], iBThreshold) * Height[2]) / iBThreshold;
@@ -272,10 +273,13 @@ namespace ShowImagYUV
 					HisPic[2].SetPixel(x,	   y,	Color.Black);
 					HisPic[2].SetPixel(x+1,	y,	Color.Black);
 					iProgressValue++;
-					m_ProgressBar.Value = (iProgressValue*100) / iProgressMax;
+					m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 				}
 			}
 
+			m_RYHisPictureBox.Image?.Dispose();
+			m_GCbHisPictureBox.Image?.Dispose();
+			m_BCrHisPictureBox.Image?.Dispose();
 			m_RYHisPictureBox.Image = (Bitmap)HisPic[0];
 			m_GCbHisPictureBox.Image = (Bitmap)HisPic[1];
 			m_BCrHisPictureBox.Image = (Bitmap)HisPic[2];
