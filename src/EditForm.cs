@@ -142,7 +142,7 @@ namespace ShowImagYUV
                         break;
                 }
             }
-
+            saveFiledialog.Dispose();
         }
 
         private void EditAOnlycheckBox_CheckedChanged(object sender, EventArgs e)

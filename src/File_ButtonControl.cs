@@ -33,6 +33,7 @@ namespace ShowImagYUV
             {
                 m_File_drop_DragTextBox.Text = ThisFileDialog.FileName;
             }
+            ThisFileDialog.Dispose();
         }
     }
 }

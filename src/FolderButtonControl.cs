@@ -15,6 +15,7 @@ namespace ShowImagYUV
         /// </summary>
         private void FileButton_Click(object sender, EventArgs e)
         {
+            m_FolderBrowserDialog.Description = m_Title;
             if (m_FolderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
                 m_File_drop_DragTextBox.Text = m_FolderBrowserDialog.SelectedPath;
