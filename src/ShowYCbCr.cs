@@ -135,6 +135,7 @@ namespace ShowImagYUV
         private Boolean StopFlag;
         public Boolean IsStopFlag
         {
+            get { return StopFlag; }
             set { StopFlag = value; }
         }
         public Boolean IsReadEnd
@@ -391,16 +392,16 @@ namespace ShowImagYUV
             }
 
             // Only the four 10-bit packet formats are unpacked here; other values of DataFormat
-            // just read the raw words.
+            // just read the raw words. A frame that fails to unpack sets the stop flag.
             switch (DataFormat)
             {
                 case ShowYUV.eYUVFomat.eYCbCr422PlanePacket10Bit:
                 case ShowYUV.eYUVFomat.eYCbCr420PlanePacket10Bit:
-                    GetYccFromPlanePacket10Bit(y_Data, u_vData, Y_Data, ref U_Data, ref V_Data);
+                    if (!GetYccFromPlanePacket10Bit(y_Data, u_vData, Y_Data, ref U_Data, ref V_Data)) StopFlag = true;
                     break;
                 case ShowYUV.eYUVFomat.eYCbCr422PlanePacket10BitPack:
                 case ShowYUV.eYUVFomat.eYCbCr420PlanePacket10BitPack:
-                    GetYccFromPlanePacket10BitPack(y_Data, u_vData, Y_Data, ref U_Data, ref V_Data);
+                    if (!GetYccFromPlanePacket10BitPack(y_Data, u_vData, Y_Data, ref U_Data, ref V_Data)) StopFlag = true;
                     break;
             }
 
@@ -428,7 +429,7 @@ namespace ShowImagYUV
 			System.Drawing.Imaging.BitmapData bmpData = YuvData.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			IntPtr ptr = bmpData.Scan0;
 
-			System.Runtime.InteropServices.Marshal.Copy(argb_data, 0, ptr, argb_data.Length);
+			System.Runtime.InteropServices.Marshal.Copy(argb_data, 0, ptr, YuvData.Width * YuvData.Height);
 			YuvData.UnlockBits(bmpData);
 
 			EndSetDataToBitmap = true;

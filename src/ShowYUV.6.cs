@@ -31,116 +31,121 @@ namespace ShowImagYUV
                 {
                     // The output file is created, replacing any existing one, only after the
                     // source data has been read.
-                    FileStream fsPic = new FileStream(m_SaveFileDialog.FileName, System.IO.FileMode.Create);
-                    BinaryWriter swPic = new BinaryWriter(fsPic);
-
-                    //處理原本的Data
-                    int count = 0;
-                    int pos = 0;
-                    // Rough count of samples written, used only for the progress bar. Each
-                    // Math.Min(... % n, 1) term is 1 when that side is not a tile multiple and 0
-                    // otherwise, adding one 16x64 tile. For 100x50 that is 5000 + 1024 + 1250 +
-                    // 1024 = 8298.
-                    int Count_Total = m_Pic_Height * m_Pic_Width
-                + Math.Min((m_Pic_Height % 16), 1) * Math.Min((m_Pic_Width % 64), 1) * 16 * 64
-                + m_Pic_Height / 2 * (m_Pic_Width / 2)
-                + Math.Min(((m_Pic_Height / 2 % 16)), 1) * Math.Min((m_Pic_Width / 2 % 32), 1) * 16 * 64;
-                    // Width is rounded up to a multiple of 64, the Y tile width, so each row of
-                    // tiles is whole; 100 becomes 128.
-                    if (m_Pic_Width % 64 > 0)
+                    string msg;
+                    using (FileStream fsPic = new FileStream(m_SaveFileDialog.FileName, System.IO.FileMode.Create))
+                    using (BinaryWriter swPic = new BinaryWriter(fsPic))
                     {
-                        m_Pic_Width = m_Pic_Width - m_Pic_Width % 64 + 64;
-                    }
-                    // Height is rounded so that half of it is a multiple of 16, because the chroma
-                    // planes are tiled 16 rows high at half height; 50 becomes 64 (half 25 rounds
-                    // to 32), 1080 becomes 1088.
-                    if (m_Pic_Height / 2 % 16 > 0)
-                    {
-                        m_Pic_Height = ((m_Pic_Height / 2) - (m_Pic_Height / 2) % 16 + 16) * 2;
-                    }
-                    // Reports the padded size, not the size typed in.
-                    string msg = Resources.PictureSize +
-                        m_Pic_Width.ToString() + "X" +
-                        m_Pic_Height.ToString();
-                    // The Y plane is written as 64x16 tiles, tile rows top to bottom and tiles
-                    // left to right. Each tile is 16 rows of 64 bytes.
-                    for (int y = 0; y < m_Pic_Height; y += 16)
-                    {
-                        for (int x = 0; x < m_Pic_Width; x += 64)
+                        //處理原本的Data
+                        int count = 0;
+                        int pos = 0;
+                        // Rough count of samples written, used only for the progress bar. Each
+                        // Math.Min(... % n, 1) term is 1 when that side is not a tile multiple and 0
+                        // otherwise, adding one 16x64 tile. For 100x50 that is 5000 + 1024 + 1250 +
+                        // 1024 = 8298.
+                        int Count_Total = m_Pic_Height * m_Pic_Width
+                    + Math.Min((m_Pic_Height % 16), 1) * Math.Min((m_Pic_Width % 64), 1) * 16 * 64
+                    + m_Pic_Height / 2 * (m_Pic_Width / 2)
+                    + Math.Min(((m_Pic_Height / 2 % 16)), 1) * Math.Min((m_Pic_Width / 2 % 32), 1) * 16 * 64;
+                        // The planes read keep the width typed in as their row length.
+                        int Data_Width = m_Pic_Width;
+                        // Width is rounded up to a multiple of 64, the Y tile width, so each row of
+                        // tiles is whole; 100 becomes 128.
+                        if (m_Pic_Width % 64 > 0)
                         {
-                            // pos uses the padded width as the row stride.
-                            pos = y * m_Pic_Width + x;
-                            //Y
-                            for (int y_1 = 0; y_1 < 16; y_1++)
-                            {
-                                for (int x_1 = 0; x_1 < 64; x_1++)
-                                {
-                                    // Samples past the end of the Y data are written as 0, so
-                                    // padding is zero-filled.
-                                    if (x_1 + pos < y_Data.Length)
-                                    {
-                                        swPic.Write(y_Data[x_1 + pos]);
-                                    }
-                                    else
-                                    {
-                                        swPic.Write((byte)0);
-                                    }
-                                    count++;
-                                    // count runs on across both passes so the bar covers the whole
-                                    // file. Math.Min caps it at 100 because Count_Total is only an
-                                    // estimate.
-                                    m_ProgressBar.Value = Math.Min(100, (count * 100 / (Count_Total)));
-                                }
-                                pos += m_Pic_Width;
-                            }
+                            m_Pic_Width = m_Pic_Width - m_Pic_Width % 64 + 64;
                         }
-                    }
-
-                    // The chroma pass halves the padded sizes. The padded width is a multiple of
-                    // 64 and half the padded height a multiple of 16, so 32x16 chroma tiles divide
-                    // the halved plane exactly.
-                    pos = 0;
-                    m_Pic_Height /= 2;
-                    m_Pic_Width /= 2;
-                    for (int y = 0; y < m_Pic_Height; y += 16)
-                    {
-                        for (int x = 0; x < m_Pic_Width; x += 32)
+                        // Height is rounded so that half of it is a multiple of 16, because the chroma
+                        // planes are tiled 16 rows high at half height; 50 becomes 64 (half 25 rounds
+                        // to 32), 1080 becomes 1088.
+                        if (m_Pic_Height / 2 % 16 > 0)
                         {
-                            pos = y * m_Pic_Width + x;
-                            for (int y_1 = 0; y_1 < 16; y_1++)
+                            m_Pic_Height = ((m_Pic_Height / 2) - (m_Pic_Height / 2) % 16 + 16) * 2;
+                        }
+                        // Reports the padded size, not the size typed in.
+                        msg = Resources.PictureSize +
+                            m_Pic_Width.ToString() + "X" +
+                            m_Pic_Height.ToString();
+                        // The Y plane is written as 64x16 tiles, tile rows top to bottom and tiles
+                        // left to right. Each tile is 16 rows of 64 bytes.
+                        for (int y = 0; y < m_Pic_Height; y += 16)
+                        {
+                            for (int x = 0; x < m_Pic_Width; x += 64)
                             {
-                                for (int x_1 = 0; x_1 < 32; x_1++)
+                                // pos uses the width read as the row stride.
+                                pos = y * Data_Width + x;
+                                //Y
+                                for (int y_1 = 0; y_1 < 16; y_1++)
                                 {
-                                    try
+                                    for (int x_1 = 0; x_1 < 64; x_1++)
                                     {
-                                        // U and V are interleaved byte by byte, so a 32-sample
-                                        // chroma tile row is 64 bytes, the same width as a Y tile
-                                        // row.
-                                        if ((x_1 + pos) < u_Data.Length)
+                                        // Samples right of or below the Y data are written as 0, so
+                                        // padding is zero-filled.
+                                        if ((x + x_1 < Data_Width) && (x_1 + pos < y_Data.Length))
                                         {
-                                            swPic.Write(u_Data[x_1 + pos]);
-                                            swPic.Write(v_Data[x_1 + pos]);
+                                            swPic.Write(y_Data[x_1 + pos]);
                                         }
                                         else
                                         {
-                                            // A short writes two zero bytes, so padding has the
-                                            // width of one U,V pair.
-                                            swPic.Write((short)0);
+                                            swPic.Write((byte)0);
                                         }
                                         count++;
-                                        m_ProgressBar.Value = Math.Min(100, (count * 100 / (Count_Total)));
+                                        // count runs on across both passes so the bar covers the whole
+                                        // file. Math.Min caps it at 100 because Count_Total is only an
+                                        // estimate.
+                                        m_ProgressBar.Value = (int)Math.Min(100, ((long)count * 100 / (Count_Total)));
                                     }
-                                    catch (Exception Err)
-                                    {
-                                        MessageBox.Show(Err.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    }
+                                    pos += Data_Width;
                                 }
-                                pos += m_Pic_Width;
+                            }
+                        }
+
+                        // The chroma pass halves the padded sizes. The padded width is a multiple of
+                        // 64 and half the padded height a multiple of 16, so 32x16 chroma tiles divide
+                        // the halved plane exactly.
+                        pos = 0;
+                        m_Pic_Height /= 2;
+                        m_Pic_Width /= 2;
+                        Data_Width /= 2;
+                        for (int y = 0; y < m_Pic_Height; y += 16)
+                        {
+                            for (int x = 0; x < m_Pic_Width; x += 32)
+                            {
+                                pos = y * Data_Width + x;
+                                for (int y_1 = 0; y_1 < 16; y_1++)
+                                {
+                                    for (int x_1 = 0; x_1 < 32; x_1++)
+                                    {
+                                        try
+                                        {
+                                            // U and V are interleaved byte by byte, so a 32-sample
+                                            // chroma tile row is 64 bytes, the same width as a Y tile
+                                            // row.
+                                            if ((x + x_1 < Data_Width) && ((x_1 + pos) < u_Data.Length))
+                                            {
+                                                swPic.Write(u_Data[x_1 + pos]);
+                                                swPic.Write(v_Data[x_1 + pos]);
+                                            }
+                                            else
+                                            {
+                                                // A short writes two zero bytes, so padding has the
+                                                // width of one U,V pair.
+                                                swPic.Write((short)0);
+                                            }
+                                            count++;
+                                            m_ProgressBar.Value = (int)Math.Min(100, ((long)count * 100 / (Count_Total)));
+                                        }
+                                        catch (Exception Err)
+                                        {
+                                            // The first error ends the conversion; the file is closed.
+                                            MessageBox.Show(Err.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            return;
+                                        }
+                                    }
+                                    pos += Data_Width;
+                                }
                             }
                         }
                     }
-                    swPic.Close();
-                    fsPic.Close();
                     MessageBox.Show(Resources.TheEnd + ".\n" + msg, Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
@@ -413,33 +418,33 @@ namespace ShowImagYUV
 
                             long FileLengthNumber = fileInfo.Length;
                             //讀取檔案
-                            FileStream _FSRead = new FileStream(YuvFileName, FileMode.Open);
-                            BinaryReader _BrRead = new BinaryReader(_FSRead);
-                            y_size = Pic_width * Pic_Height;
-                            C_size = y_size / 4;
-                            // An 8-bit frame is one full Y plane plus two quarter-size chroma
-                            // planes. 640x480 gives 307200 + 76800 + 76800 = 460800 bytes.
-                            int MovieOneCount = y_size * 3 / 2;
-                            int MovieCount = (int)(FileLengthNumber / (MovieOneCount));
-                            for (int fcount = 0; fcount < MovieCount; fcount++)
+                            using (FileStream _FSRead = new FileStream(YuvFileName, FileMode.Open))
+                            using (BinaryReader _BrRead = new BinaryReader(_FSRead))
                             {
-                                // DoEvents lets the stop click and repaints run between frames.
-                                System.Windows.Forms.Application.DoEvents();
-                                //讀二進位檔
-                                byte[] y_Data = _BrRead.ReadBytes(y_size);
-                                byte[] u_Data = _BrRead.ReadBytes(C_size);
-                                byte[] v_Data = _BrRead.ReadBytes(C_size);
-                                m_PictureBox.Image = ShowYUV_Icon(y_Data, u_Data, v_Data, RGBData, Pic_width, Pic_Height, 2, false);
-                                m_ProgressBar.Value = fcount * 100 / MovieCount;
-                                if (!m_StopShowMovie.Visible)
+                                y_size = Pic_width * Pic_Height;
+                                C_size = y_size / 4;
+                                // An 8-bit frame is one full Y plane plus two quarter-size chroma
+                                // planes. 640x480 gives 307200 + 76800 + 76800 = 460800 bytes.
+                                int MovieOneCount = y_size * 3 / 2;
+                                int MovieCount = (int)(FileLengthNumber / (MovieOneCount));
+                                for (int fcount = 0; fcount < MovieCount; fcount++)
                                 {
-                                    break;
-                                }
+                                    // DoEvents lets the stop click and repaints run between frames.
+                                    System.Windows.Forms.Application.DoEvents();
+                                    //讀二進位檔
+                                    byte[] y_Data = _BrRead.ReadBytes(y_size);
+                                    byte[] u_Data = _BrRead.ReadBytes(C_size);
+                                    byte[] v_Data = _BrRead.ReadBytes(C_size);
+                                    m_PictureBox.Image = ShowYUV_Icon(y_Data, u_Data, v_Data, RGBData, Pic_width, Pic_Height, 2, false);
+                                    m_ProgressBar.Value = fcount * 100 / MovieCount;
+                                    if (!m_StopShowMovie.Visible)
+                                    {
+                                        break;
+                                    }
 
+                                }
+                                //切檔
                             }
-                            //切檔
-                            _BrRead.Close();
-                            _FSRead.Close();
                         }
                         else
                         {
@@ -521,94 +526,105 @@ namespace ShowImagYUV
                     v_Data_2 = new uint[Pic_width / 2 * Pic_Height];
                 }
 
-                FileStream _FSRead = new FileStream(YuvFileName, FileMode.Open);
-                BinaryReader _BrRead = new BinaryReader(_FSRead);
-                // Raw byte counts are held in uints of four bytes each, so y_size / 4 entries.
-                uint[] y_Data_10 = new uint[y_size / 4];
-                uint[] u_Data_10 = new uint[C_size / 4];
-
-                byte[] RGBData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
-
-                oneFrame_size = y_size + C_size;
-                // Only whole frames are counted; a trailing partial frame is ignored.
-                int MovieCount = (int)(FileLengthNumber / (oneFrame_size));
-
-                DataRead ReadYccData = new DataRead(_BrRead);
-                ReadYccData.DataFormat = (eYUVFomat)m_YUVFormatComboBox.SelectedIndex;
-                ReadYccData.y_Data = y_Data_10;
-                ReadYccData.u_vData = u_Data_10;
-                ReadYccData.Y_Data = RGBData_2;
-                ReadYccData.U_Data = u_Data_2;
-                ReadYccData.V_Data = v_Data_2;
-
-                // Frames are double-buffered. The reader fills one output set (_1 or _2) while the
-                // other is converted and shown. Each frame's read is waited for before anything
-                // is shown.
-                for (int fcount = 0; fcount < MovieCount; fcount++)
+                using (FileStream _FSRead = new FileStream(YuvFileName, FileMode.Open))
+                using (BinaryReader _BrRead = new BinaryReader(_FSRead))
                 {
-                    if (fcount == 0)
+                    // Raw byte counts are held in uints of four bytes each, so y_size / 4 entries.
+                    uint[] y_Data_10 = new uint[y_size / 4];
+                    uint[] u_Data_10 = new uint[C_size / 4];
+
+                    byte[] RGBData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
+
+                    oneFrame_size = y_size + C_size;
+                    // Only whole frames are counted; a trailing partial frame is ignored.
+                    int MovieCount = (int)(FileLengthNumber / (oneFrame_size));
+
+                    DataRead ReadYccData = new DataRead(_BrRead);
+                    ReadYccData.DataFormat = (eYUVFomat)m_YUVFormatComboBox.SelectedIndex;
+                    ReadYccData.y_Data = y_Data_10;
+                    ReadYccData.u_vData = u_Data_10;
+                    ReadYccData.Y_Data = RGBData_2;
+                    ReadYccData.U_Data = u_Data_2;
+                    ReadYccData.V_Data = v_Data_2;
+
+                    // Frames are double-buffered. The reader fills one output set (_1 or _2) while the
+                    // other is converted and shown. Each frame's read is waited for before anything
+                    // is shown.
+                    for (int fcount = 0; fcount < MovieCount; fcount++)
                     {
-                        Task.Factory.StartNew(() =>
+                        if (fcount == 0)
                         {
-                            ReadYccData.StartRead();
-                        });
+                            Task.Factory.StartNew(() =>
+                            {
+                                ReadYccData.StartRead();
+                            });
+                        }
+                        // Waits for the pending read to end before its target is switched and its set
+                        // is shown, so one DataRead never runs two reads on the same stream at once.
+                        while (!ReadYccData.IsReadEnd)
+                        {
+                            Thread.Sleep(1);
+                        }
+                        // A frame that could not be unpacked is not shown, and ends the movie.
+                        if (ReadYccData.IsStopFlag)
+                        {
+                            break;
+                        }
+                        // The reader target is switched to the set that is not about to be shown. This
+                        // must happen before the next StartRead below.
+                        switch (fcount % 2)
+                        {
+                            case 0:
+                                ReadYccData.Y_Data = RGBData_1; ReadYccData.U_Data = u_Data_1; ReadYccData.V_Data = v_Data_1;
+                                break;
+                            case 1:
+                                ReadYccData.Y_Data = RGBData_2; ReadYccData.U_Data = u_Data_2; ReadYccData.V_Data = v_Data_2;
+                                break;
+
+                        }
+
+                        System.Windows.Forms.Application.DoEvents();
+                        // The shown set is the opposite of the reader target chosen above. Even frames
+                        // show set 2, which the first read filled; odd frames show set 1.
+                        switch ((fcount % 2))
+                        {
+                            case 1:
+                                RGBData_pass = RGBData_1; u_Data_pass = u_Data_1; v_Data_pass = v_Data_1;
+                                break;
+                            default:
+                                RGBData_pass = RGBData_2; u_Data_pass = u_Data_2; v_Data_pass = v_Data_2;
+                                break;
+                        }
+                        // No read is started after the last frame, since the file holds no more whole
+                        // frames.
+                        if (fcount < (MovieCount - 1))
+                        {
+                            // Cleared before the read starts, so the read's own end is never overwritten.
+                            ReadYccData.IsReadEnd = false;
+                            Task.Factory.StartNew(() =>
+                            {
+                                ReadYccData.StartRead();
+                            });
+                        }
+
+                        m_PictureBox.Image = ShowYUV_Icon(RGBData_pass, u_Data_pass, v_Data_pass, RGBData, Pic_width, Pic_Height, Up_width, false);
+                        // Stays below 100 inside the loop, since fcount only reaches MovieCount - 1.
+                        m_ProgressBar.Value = 100 * fcount / (MovieCount);
+                        if (!m_StopShowMovie.Visible)
+                        {
+                            break;
+                        }
                     }
-                    // Waits for the pending read to end before its target is switched and its set
-                    // is shown, so one DataRead never runs two reads on the same stream at once.
-                    while (!ReadYccData.IsReadEnd)
+                    // A read still pending when the movie was stopped ends before its stream is
+                    // closed. After the last frame no read is pending.
+                    while ((MovieCount > 0) && !ReadYccData.IsReadEnd)
                     {
                         Thread.Sleep(1);
                     }
-                    // The reader target is switched to the set that is not about to be shown. This
-                    // must happen before the next StartRead below.
-                    switch (fcount % 2)
-                    {
-                        case 0:
-                            ReadYccData.Y_Data = RGBData_1; ReadYccData.U_Data = u_Data_1; ReadYccData.V_Data = v_Data_1;
-                            break;
-                        case 1:
-                            ReadYccData.Y_Data = RGBData_2; ReadYccData.U_Data = u_Data_2; ReadYccData.V_Data = v_Data_2;
-                            break;
-
-                    }
-
-                    System.Windows.Forms.Application.DoEvents();
-                    // The shown set is the opposite of the reader target chosen above. Even frames
-                    // show set 2, which the first read filled; odd frames show set 1.
-                    switch ((fcount % 2))
-                    {
-                        case 1:
-                            RGBData_pass = RGBData_1; u_Data_pass = u_Data_1; v_Data_pass = v_Data_1;
-                            break;
-                        default:
-                            RGBData_pass = RGBData_2; u_Data_pass = u_Data_2; v_Data_pass = v_Data_2;
-                            break;
-                    }
-                    // No read is started after the last frame, since the file holds no more whole
-                    // frames.
-                    if (fcount < (MovieCount - 1))
-                    {
-                        // Cleared before the read starts, so the read's own end is never overwritten.
-                        ReadYccData.IsReadEnd = false;
-                        Task.Factory.StartNew(() =>
-                        {
-                            ReadYccData.StartRead();
-                        });
-                    }
-
-                    m_PictureBox.Image = ShowYUV_Icon(RGBData_pass, u_Data_pass, v_Data_pass, RGBData, Pic_width, Pic_Height, Up_width, false);
-                    // Stays below 100 inside the loop, since fcount only reaches MovieCount - 1.
-                    m_ProgressBar.Value = 100 * fcount / (MovieCount);
-                    if (!m_StopShowMovie.Visible)
-                    {
-                        break;
-                    }
+                    // Set once the loop ends, whether it ran out or was stopped.
+                    ReadYccData.IsStopFlag = true;
+                    //切檔
                 }
-                //切檔
-                _BrRead.Close();
-                _FSRead.Close();
-                // Set once the loop ends, whether it ran out or was stopped.
-                ReadYccData.IsStopFlag = true;
 
             }
             else

@@ -153,6 +153,15 @@ namespace ShowImagYUV.Tests
 			Assert.Equal(a_Planes.Skip(64).Take(64), a_Tile.Skip(64).Take(64));
 			File.WriteAllBytes(a_Source, a_Tile);
 			Assert.Equal(a_Planes, Convert(F.eYUVRibery, a_Source, F.eYUVFomat420Plane));
+
+			// A width of 66 pads each row to two tiles: the rows keep their own length.
+			File.WriteAllBytes(a_Source, a_Planes.Take(66 * 32 * 3 / 2).ToArray());
+			Ui.Get<NumericUpDown>(m_Form, "m_WidthNumericUpDown").Value = 66;
+			a_Tile = Convert(F.eYUVFomat420Plane, a_Source, F.eYUVRibery);
+			Assert.Equal(a_Planes.Skip(66).Take(64), a_Tile.Skip(64).Take(64));
+			Assert.Equal(a_Planes.Skip(64).Take(2).Concat(new byte[62]), a_Tile.Skip(1024).Take(64));
+			int a_U = 66 * 32, a_V = a_U + 33 * 16;
+			Assert.Equal(B(a_Planes[a_U + 33], a_Planes[a_V + 33]), a_Tile.Skip(4096 + 64).Take(2));
 		}
 
 		[Fact]
