@@ -41,9 +41,9 @@ namespace ShowImagYUV
             int index_yuv = 0;
           
             int[] bitArry = new int[bPicture.Width * bPicture.Height];
-            // One UV row is Pic_width*2 bytes: width/2 pixel pairs times 4 bytes (Cb16 + Cr16).
-            // For example, width 640 gives a 1280-byte UV row.
-            int index_uv= Pic_width * 2;
+            // One UV row is (width+1)/2 pixel pairs times 4 bytes (Cb16 + Cr16), an odd last
+            // pixel's pair included. For example, width 640 gives a 1280-byte UV row.
+            int index_uv= (Pic_width + 1) / 2 * 4;
             for (int i = 0; i < Pic_Height; i++)
             {
                 // Restarts at the beginning of the current UV row for each image row. Only
@@ -66,9 +66,9 @@ namespace ShowImagYUV
                     GetRGBFromYuv(_YUV, ref iRGB);
                     bitArry[picArryIndex] = (Color.FromArgb(255, iRGB[1], iRGB[2], iRGB[3])).ToArgb();
                     picArryIndex++;
-                    // The percentage is picArryIndex*100/(width*height). The product overflows int
-                    // once picArryIndex passes about 21.4 million pixels.
-                    m_ProgressBar.Value = (picArryIndex * 100) / picArry.Length;
+                    // The percentage is picArryIndex*100/(width*height), worked out in long so
+                    // pictures above about 21.4 million pixels do not overflow.
+                    m_ProgressBar.Value = (int)((long)picArryIndex * 100 / picArry.Length);
                 }
 
                 // For 4:2:2 every image row has its own UV row. For 4:2:0 the UV row advances only
@@ -129,13 +129,13 @@ namespace ShowImagYUV
             int index_yuv = 0;
           
             int[] bitArry = new int[bPicture.Width * bPicture.Height];
-            // One UV row is width*3/2 bytes (3 bytes per pixel pair). With an odd width the last
-            // pair is incomplete, so one extra byte is added: width 641 gives 960+1 = 961.
+            // One UV row is 3 bytes per pixel pair. With an odd width the last pair still holds a
+            // whole Cb/Cr pair, so 2 bytes are added: width 641 gives 960+3 = 963.
             int index_uv= Pic_width * 3 /2;
             int showtype = m_ShowTypeComboBox.SelectedIndex;
             if((Pic_width & 0x1) == 0x1)
             {
-                index_uv++;
+                index_uv += 2;
             }
             for (int i = 0; i < Pic_Height; i++)
             {
@@ -149,23 +149,22 @@ namespace ShowImagYUV
                         // shared middle byte.
                         uint _temp = (uint)(Y_Data[index_frame++] << 4 | (Y_Data[index_frame] >> 4));
                         _YUV[1] = _temp;
-                        // Cb and Cr are 12 bits each, but the (byte) cast keeps only their low 8
-                        // bits. Y, by contrast, stays a 12-bit value.
+                        // Cb and Cr are 12 bits each, kept whole like Y.
                         _temp = (uint)(UV_Data[index_yuv + index_uv_temp++] << 4  | (UV_Data[index_yuv + index_uv_temp] >> 4));
-                        _YUV[2] = (byte)(_temp);
+                        _YUV[2] = _temp;
 
-                        // The low nibble of the middle byte goes into bits 4..7 and the third byte
-                        // is OR-ed in whole. The byte cast then keeps only the low 8 bits.
-                        _temp = (uint)(((UV_Data[index_yuv + index_uv_temp++] & 0xf) << 4) | (UV_Data[index_yuv + index_uv_temp++]));
-                        _YUV[3] = (byte)(_temp);
+                        // The low nibble of the middle byte is bits 8..11 and the third byte is
+                        // bits 0..7.
+                        _temp = (uint)(((UV_Data[index_yuv + index_uv_temp++] & 0xf) << 8) | (UV_Data[index_yuv + index_uv_temp++]));
+                        _YUV[3] = _temp;
                     }
                     else
                     {
-                        // Odd pixel: the low nibble of the shared middle byte plus the next byte,
-                        // truncated to a byte. This consumes the middle and third bytes, so Y
+                        // Odd pixel: the low nibble of the shared middle byte is bits 8..11 and
+                        // the next byte bits 0..7. This consumes the middle and third bytes, so Y
                         // advances 3 bytes per pixel pair.
-                        int _temp = (((Y_Data[index_frame++] & 0xf) << 4)  | (Y_Data[index_frame++]));
-                        _YUV[1] = (byte)(_temp);
+                        int _temp = (((Y_Data[index_frame++] & 0xf) << 8)  | (Y_Data[index_frame++]));
+                        _YUV[1] = (uint)(_temp);
                     }
                     // The combo box isolates one component for display. Index 1 shows Y only, 2
                     // shows Cb only, and 3 shows Cr only. In each case the other components are
@@ -190,7 +189,12 @@ namespace ShowImagYUV
                     GetRGBFromYuv(_YUV, ref iRGB);
                     bitArry[picArryIndex] = (Color.FromArgb(255, iRGB[1], iRGB[2], iRGB[3])).ToArgb();
                     picArryIndex++;
-                    m_ProgressBar.Value = (picArryIndex * 100) / picArry.Length;
+                    m_ProgressBar.Value = (int)((long)picArryIndex * 100 / picArry.Length);
+                }
+                // With an odd width the row ends on the last pair's middle byte, which it skips.
+                if ((Pic_width & 0x1) == 0x1)
+                {
+                    index_frame++;
                 }
 
                 if (YUVFomat == eYUVFomat.eYCbCr422PlanePacket12bit)
@@ -291,7 +295,7 @@ namespace ShowImagYUV
                     bitArry[picArryIndex] = (Color.FromArgb(255, iRGB[1], iRGB[2], iRGB[3])).ToArgb();
                     picArryIndex++;
                     index_frame++;
-                     m_ProgressBar.Value = (picArryIndex * 100) / picArry.Length;
+                     m_ProgressBar.Value = (int)((long)picArryIndex * 100 / picArry.Length);
                 }
 
                 if (Y420_422 == eYUVFomat.eYCbCr422PlanePixel)
@@ -332,14 +336,14 @@ namespace ShowImagYUV
                 {
                     FileInfo finfo = new FileInfo(YuvFileName);
                     int ySizeFrame = Pic_width * Pic_Height;
-                    FileStream fs = new FileStream(YuvFileName, FileMode.Open);
-                    BinaryReader br = new BinaryReader(fs);
-                    Y_Data = br.ReadBytes(ySizeFrame);
-                    // When the file is shorter than ySizeFrame, the length is negative and
-                    // ReadBytes throws. The exception is caught below.
-                    UV_Data = br.ReadBytes((int)(finfo.Length - ySizeFrame));
-                    br.Close();
-                    fs.Close();
+                    using (FileStream fs = new FileStream(YuvFileName, FileMode.Open))
+                    using (BinaryReader br = new BinaryReader(fs))
+                    {
+                        Y_Data = br.ReadBytes(ySizeFrame);
+                        // When the file is shorter than ySizeFrame, the length is negative and
+                        // ReadBytes throws. The file is closed and the exception is caught below.
+                        UV_Data = br.ReadBytes((int)(finfo.Length - ySizeFrame));
+                    }
                     bRes = true;
                 }
                 else
@@ -683,8 +687,7 @@ namespace ShowImagYUV
 
       /// <summary>
       /// Shows 16-bit raw sensor data. Two-byte samples are sorted by row/column parity into three
-      /// planes and then combined by GetAllRGB. This method never sets bRes to true, so even a
-      /// successful display returns false.
+      /// planes and then combined by GetAllRGB. A successful display returns true.
       /// </summary>
       private Boolean ShowRAW16File()
         {
@@ -717,71 +720,76 @@ namespace ShowImagYUV
                     Height = (int)m_HeightNumericUpDown.Value;
                     int RawWidth = (int)m_WidthNumericUpDown.Value;
 
-                    FileStream fs = new FileStream(FileName, FileMode.Open);
-                    BinaryReader br = new BinaryReader(fs);
-
-                    Application.DoEvents();
-                    Bitmap bPicture;
-                    if ((m_PictureBox.InitialImage != null) && (m_PictureBox.InitialImage.Width == Width) && (m_PictureBox.InitialImage.Height == Height))
+                    using (FileStream fs = new FileStream(FileName, FileMode.Open))
+                    using (BinaryReader br = new BinaryReader(fs))
                     {
-                        bPicture = new Bitmap(m_PictureBox.InitialImage);
-                    }
-                    else
-                    {
-                        bPicture = new Bitmap(Width, Height);
-                    }
-                    byte[] PixelData = br.ReadBytes((int)FrameLen);
-
-                    int[,] Hdata = new int[Width, Height];
-                    int[,] Ldata1 = new int[Width, Height];
-                    int[,] Ldata2 = new int[Width, Height];
-
-                    int index = 0;
-
-                    // One raw row is width*2 bytes (16 bits per sample). index steps by this
-                    // amount per row.
-                    int w = ((int)RawWidth * 16 / 8 );
-                    int PackedRawWidth = 4;
-                    int x;
-                    int y;
-                    for (y = 0; y < Height; y++)
-                    {
-                        // Each pixel pair takes 4 bytes, big-endian. On even rows the left sample
-                        // goes to Hdata and the right to Ldata1. On odd rows the left goes to
-                        // Ldata1 and the right to Ldata2. Only the cell matching the parity is
-                        // filled, and the rest stay 0.
-                        if ((y % 2) == 0)
+                        Application.DoEvents();
+                        Bitmap bPicture;
+                        if ((m_PictureBox.InitialImage != null) && (m_PictureBox.InitialImage.Width == Width) && (m_PictureBox.InitialImage.Height == Height))
                         {
-                            for (x = 0; x < Width; x += 2)
-                            {
-                                Hdata[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1] );
-                                Ldata1[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
-                            }
+                            bPicture = new Bitmap(m_PictureBox.InitialImage);
                         }
                         else
                         {
-                            for (x = 0; x < Width; x += 2)
-                            {
-                                Ldata1[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1]);
-                                Ldata2[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
-                            }
+                            bPicture = new Bitmap(Width, Height);
                         }
-                        index += w;
-                    }
-                    s++;
-                    m_ProgressBar.Value = (s * 100) / Total;
-                    m_ProgressBar.Update();
-                    m_ProgressBar.Refresh();
+                        byte[] PixelData = br.ReadBytes((int)FrameLen);
 
-                    // 40950 divided by the brightness track bar gives the value passed on; a track
-                    // bar at 10 gives 4095. A track bar value of 0 makes this throw
-                    // DivideByZeroException.
-                    GetAllRGB(Hdata, Ldata1, Ldata2, bPicture, 40950 / (int)m_BrightTrackBar.Value);
-                    m_ProgressBar.Value = 100;
-                    // The decoded picture is also kept as the unmodified original.
-                    m_orignalImage = m_PictureBox.Image = bPicture;
-                    br.Close();
-                    fs.Close();
+                        int[,] Hdata = new int[Width, Height];
+                        int[,] Ldata1 = new int[Width, Height];
+                        int[,] Ldata2 = new int[Width, Height];
+
+                        int index = 0;
+
+                        // One raw row is width*2 bytes (16 bits per sample). index steps by this
+                        // amount per row.
+                        int w = ((int)RawWidth * 16 / 8 );
+                        int PackedRawWidth = 4;
+                        int x;
+                        int y;
+                        for (y = 0; y < Height; y++)
+                        {
+                            // Each pixel pair takes 4 bytes, big-endian. On even rows the left sample
+                            // goes to Hdata and the right to Ldata1. On odd rows the left goes to
+                            // Ldata1 and the right to Ldata2. Only the cell matching the parity is
+                            // filled, and the rest stay 0.
+                            if ((y % 2) == 0)
+                            {
+                                for (x = 0; x < Width; x += 2)
+                                {
+                                    Hdata[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1] );
+                                    Ldata1[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
+                                }
+                            }
+                            else
+                            {
+                                for (x = 0; x < Width; x += 2)
+                                {
+                                    Ldata1[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1]);
+                                    Ldata2[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
+                                }
+                            }
+                            index += w;
+                        }
+                        s++;
+                        m_ProgressBar.Value = (s * 100) / Total;
+                        m_ProgressBar.Update();
+                        m_ProgressBar.Refresh();
+
+                        // 40950 divided by the brightness track bar gives the value passed on; a track
+                        // bar at 10 gives 4095. A track bar value of 0 makes this throw
+                        // DivideByZeroException.
+                        GetAllRGB(Hdata, Ldata1, Ldata2, bPicture, 40950 / (int)m_BrightTrackBar.Value);
+                        m_ProgressBar.Value = 100;
+                        // The decoded picture is also kept as the unmodified original.
+                        m_orignalImage = m_PictureBox.Image = bPicture;
+                    }
+                    // The byte-swapped copy has been read, so it goes.
+                    if (FileName != m_FileNameextBox.Text)
+                    {
+                        File.Delete(FileName);
+                    }
+                    bRes = true;
                 }
                 else
                 {

@@ -282,187 +282,181 @@ namespace ShowImagYUV
         /// </summary>
         private void ConvertFormat(string OrgFileName, string DesFileName,eEndiaFormat EndiaFormat, bool IsConvertToBig)
         {
-            FileStream TmpFile_Dst = new FileStream(DesFileName, FileMode.Create);
-            BinaryWriter Dst_Output_Txt = new BinaryWriter(TmpFile_Dst);
-
-            FileStream TmpFile = new FileStream(OrgFileName, FileMode.Open);
-            BinaryReader ReadFile = new BinaryReader(TmpFile);
-
-            if (IsConvertToBig)
+            using (FileStream TmpFile_Dst = new FileStream(DesFileName, FileMode.Create))
+            using (BinaryWriter Dst_Output_Txt = new BinaryWriter(TmpFile_Dst))
+            using (FileStream TmpFile = new FileStream(OrgFileName, FileMode.Open))
+            using (BinaryReader ReadFile = new BinaryReader(TmpFile))
             {
-                long FileLength = TmpFile.Length;
-                switch (EndiaFormat)
+                if (IsConvertToBig)
                 {
-                    case eEndiaFormat.eEndiaFormatUint:
-                        // Reverses each 4-byte word. On a little-endian host, HostToNetworkOrder
-                        // swaps the bytes. Trailing bytes beyond a multiple of 4 are not copied.
-                        for (int i = 0; i < FileLength / 4; i++)
-                        {
-                            UInt32 tmp32 = ReadFile.ReadUInt32();
-                            tmp32 = (UInt32)IPAddress.HostToNetworkOrder((Int32)tmp32);
-                            Dst_Output_Txt.Write(tmp32);
-                        }
-                        break;
-                    case eEndiaFormat.eEndiaFormatUshort:
-                        // Same as above for 2-byte units. A trailing odd byte is not copied.
-                        for (int i = 0; i < FileLength / 2; i++)
-                        {
-                            UInt16 tmp16 = ReadFile.ReadUInt16();
-                            tmp16 = (UInt16)IPAddress.HostToNetworkOrder((Int16)tmp16);
-                            Dst_Output_Txt.Write(tmp16);
-                        }
-                        break;
-                    case eEndiaFormat.eEndiaFormat10Bit:
-                        int raw_pic_width = (int)this.m_WidthNumericUpDown.Value;
-                        raw_pic_width = raw_pic_width * 4/3;
-
-                        eYUVFomat page_header_type = (eYUVFomat)this.m_YUVFormatComboBox.SelectedIndex;
-                        int raw_size_width = 0;
-                        switch (page_header_type)
-                        {
-                            case eYUVFomat.eYCbCr422PlanePacket10Bit:
-                                raw_size_width = (int)this.m_HeightNumericUpDown.Value;
-                                break;
-                            case eYUVFomat.eYCbCr420PlanePacket10Bit:
-                                raw_pic_width = (int)this.m_HeightNumericUpDown.Value/2;
-                               break;
-                            default:
-                                raw_size_width = (int)this.m_WidthNumericUpDown.Value*5/4;
-                                raw_size_width = (int)this.m_HeightNumericUpDown.Value;
-                                break;
-
-                        }
-
-                        break;
-                    default:
-                        // Payload bytes per row for 12-bit packing: two samples in 3 bytes.
-                        // Example: width 100 gives 150 bytes.
-                        int ReadChunckValue = (int)this.m_WidthNumericUpDown.Value * 3 / 2;
-                        int pic_width;
-                        eYUVFomat page_header_type_1 = (eYUVFomat)this.m_YUVFormatComboBox.SelectedIndex;
-                        // For these two formats the row stride is taken from the file itself, as
-                        // file length divided by height. Otherwise rows are assumed to have no
-                        // padding.
-                        if ((page_header_type_1 == eYUVFomat.eYCbCr422Page) || (page_header_type_1 == eYUVFomat.eYCbCr422PlanePacket12bit))
-                        {
-                            pic_width = (int)FileLength / (int)this.m_HeightNumericUpDown.Value;
-                        }
-                        else
-                            pic_width = ReadChunckValue;
-                        // Padding bytes at the end of each row. They are read and dropped, not
-                        // written. Example: a 160-byte stride with 150 payload bytes gives 10.
-                        int rimeBitmap = pic_width - ReadChunckValue;
-                        byte[] buffer_src_uint8 = new byte[3 * 2];
-                        int header_cnt = 0;
-
-                        for (int kkk = 0; kkk < FileLength; kkk += 3)
-                        {
-                            header_cnt += 3;
-                            byte[] temp_byte;
-                            // header_cnt counts payload bytes in the current row. Once the row is
-                            // used up, this iteration skips the padding instead of converting a
-                            // triple.
-                            if (header_cnt <= ReadChunckValue)
+                    long FileLength = TmpFile.Length;
+                    switch (EndiaFormat)
+                    {
+                        case eEndiaFormat.eEndiaFormatUint:
+                            // Reverses each 4-byte word. On a little-endian host, HostToNetworkOrder
+                            // swaps the bytes. Trailing bytes beyond a multiple of 4 are not copied.
+                            for (int i = 0; i < FileLength / 4; i++)
                             {
-                                temp_byte = ReadFile.ReadBytes(3);
+                                UInt32 tmp32 = ReadFile.ReadUInt32();
+                                tmp32 = (UInt32)IPAddress.HostToNetworkOrder((Int32)tmp32);
+                                Dst_Output_Txt.Write(tmp32);
+                            }
+                            break;
+                        case eEndiaFormat.eEndiaFormatUshort:
+                            // Same as above for 2-byte units. A trailing odd byte is not copied.
+                            for (int i = 0; i < FileLength / 2; i++)
+                            {
+                                UInt16 tmp16 = ReadFile.ReadUInt16();
+                                tmp16 = (UInt16)IPAddress.HostToNetworkOrder((Int16)tmp16);
+                                Dst_Output_Txt.Write(tmp16);
+                            }
+                            break;
+                        case eEndiaFormat.eEndiaFormat10Bit:
+                            int raw_pic_width = (int)this.m_WidthNumericUpDown.Value;
+                            raw_pic_width = raw_pic_width * 4/3;
+
+                            eYUVFomat page_header_type = (eYUVFomat)this.m_YUVFormatComboBox.SelectedIndex;
+                            int raw_size_width = 0;
+                            switch (page_header_type)
+                            {
+                                case eYUVFomat.eYCbCr422PlanePacket10Bit:
+                                    raw_size_width = (int)this.m_HeightNumericUpDown.Value;
+                                    break;
+                                case eYUVFomat.eYCbCr420PlanePacket10Bit:
+                                    raw_pic_width = (int)this.m_HeightNumericUpDown.Value/2;
+                                   break;
+                                default:
+                                    raw_size_width = (int)this.m_WidthNumericUpDown.Value*5/4;
+                                    raw_size_width = (int)this.m_HeightNumericUpDown.Value;
+                                    break;
+
+                            }
+
+                            break;
+                        default:
+                            // Payload bytes per row for 12-bit packing: two samples in 3 bytes.
+                            // Example: width 100 gives 150 bytes.
+                            int ReadChunckValue = (int)this.m_WidthNumericUpDown.Value * 3 / 2;
+                            int pic_width;
+                            eYUVFomat page_header_type_1 = (eYUVFomat)this.m_YUVFormatComboBox.SelectedIndex;
+                            // For these two formats the row stride is taken from the file itself, as
+                            // file length divided by height. Otherwise rows are assumed to have no
+                            // padding.
+                            if ((page_header_type_1 == eYUVFomat.eYCbCr422Page) || (page_header_type_1 == eYUVFomat.eYCbCr422PlanePacket12bit))
+                            {
+                                pic_width = (int)FileLength / (int)this.m_HeightNumericUpDown.Value;
                             }
                             else
+                                pic_width = ReadChunckValue;
+                            // Padding bytes at the end of each row. They are read and dropped, not
+                            // written. Example: a 160-byte stride with 150 payload bytes gives 10.
+                            int rimeBitmap = pic_width - ReadChunckValue;
+                            byte[] buffer_src_uint8 = new byte[3 * 2];
+                            int header_cnt = 0;
+
+                            for (int kkk = 0; kkk < FileLength; kkk += 3)
                             {
-                                header_cnt = 0;
-                                if (rimeBitmap > 0)
+                                header_cnt += 3;
+                                byte[] temp_byte;
+                                // header_cnt counts payload bytes in the current row. Once the row is
+                                // used up, this iteration skips the padding instead of converting a
+                                // triple.
+                                if (header_cnt <= ReadChunckValue)
                                 {
-                                    temp_byte = ReadFile.ReadBytes(rimeBitmap);
+                                    temp_byte = ReadFile.ReadBytes(3);
+                                }
+                                else
+                                {
+                                    header_cnt = 0;
+                                    if (rimeBitmap > 0)
+                                    {
+                                        temp_byte = ReadFile.ReadBytes(rimeBitmap);
+                                    }
+
+                                    // Subtracting 3 undoes the loop's own step for the iteration that
+                                    // read no triple. Adding rimeBitmap accounts for the skipped
+                                    // padding. This keeps kkk equal to the bytes consumed.
+                                    kkk = kkk - 3 + rimeBitmap;
+                                    continue;
                                 }
 
-                                // Subtracting 3 undoes the loop's own step for the iteration that
-                                // read no triple. Adding rimeBitmap accounts for the skipped
-                                // padding. This keeps kkk equal to the bytes consumed.
-                                kkk = kkk - 3 + rimeBitmap;
-                                continue;
+                                // Splits the 3 bytes into six nibbles, high nibble first. Bytes 0x12
+                                // 0x34 0x56 give 1,2,3,4,5,6.
+                                for (int j = 0; j < temp_byte.Length; j++)
+                                {
+                                    buffer_src_uint8[j * 2] = (byte)((temp_byte[j] & 0xF0) >> 4);
+                                    buffer_src_uint8[(j * 2) + 1] = (byte)((temp_byte[j] & 0x0F));
+                                }
+
+                                // Reorders the nibbles for one pair of 12-bit samples. 0x12 0x34 0x56
+                                // becomes 0x41 0x25 0x63.
+                                temp_byte[0] = (byte)(buffer_src_uint8[3] << 4 | buffer_src_uint8[0]);
+                                temp_byte[1] = (byte)(buffer_src_uint8[1] << 4 | buffer_src_uint8[4]);
+                                temp_byte[2] = (byte)(buffer_src_uint8[5] << 4 | buffer_src_uint8[2]);
+
+                                Dst_Output_Txt.Write(temp_byte);
                             }
 
-                            // Splits the 3 bytes into six nibbles, high nibble first. Bytes 0x12
-                            // 0x34 0x56 give 1,2,3,4,5,6.
-                            for (int j = 0; j < temp_byte.Length; j++)
-                            {
-                                buffer_src_uint8[j * 2] = (byte)((temp_byte[j] & 0xF0) >> 4);
-                                buffer_src_uint8[(j * 2) + 1] = (byte)((temp_byte[j] & 0x0F));
-                            }
-
-                            // Reorders the nibbles for one pair of 12-bit samples. 0x12 0x34 0x56
-                            // becomes 0x41 0x25 0x63.
-                            temp_byte[0] = (byte)(buffer_src_uint8[3] << 4 | buffer_src_uint8[0]);
-                            temp_byte[1] = (byte)(buffer_src_uint8[1] << 4 | buffer_src_uint8[4]);
-                            temp_byte[2] = (byte)(buffer_src_uint8[5] << 4 | buffer_src_uint8[2]);
-
-                            Dst_Output_Txt.Write(temp_byte);
-                        }
 
 
+                            break;
 
-                        break;
+                    }
 
                 }
 
-            }
-
-            else  /// convert little Endia
-            {
-                // The little-endian direction uses the same swaps. On a little-endian host,
-                // NetworkToHostOrder reverses bytes exactly as HostToNetworkOrder does.
-                long FileLength = TmpFile.Length;
-                switch (EndiaFormat)
+                else  /// convert little Endia
                 {
-                    case eEndiaFormat.eEndiaFormatUint:
-                        for (int i = 0; i < FileLength / 4; i++)
-                        {
-                            UInt32 tmp32 = ReadFile.ReadUInt32();
-                            tmp32 = (UInt32)IPAddress.NetworkToHostOrder((Int32)tmp32);
-                            Dst_Output_Txt.Write(tmp32);
-                        }
-
-                        break;
-                    case eEndiaFormat.eEndiaFormatUshort:
-                        for (int i = 0; i < FileLength / 2; i++)
-                        {
-                            UInt16 tmp16 = ReadFile.ReadUInt16();
-                            tmp16 = (UInt16)IPAddress.NetworkToHostOrder((Int16)tmp16);
-                            Dst_Output_Txt.Write(tmp16);
-                        }
-
-
-                        break;
-                    default:
-                        // Unlike the big-endian branch, this path has no row padding handling. The
-                        // whole file is processed in 3-byte groups.
-                        byte[] buffer_src_uint8 = new byte[3 * 2];
-                        for (int kkk = 0; kkk < FileLength; kkk += 3)
-                        {
-                            byte[] temp_byte = ReadFile.ReadBytes(3);
-
-                            for (int j = 0; j < temp_byte.Length; j++)
+                    // The little-endian direction uses the same swaps. On a little-endian host,
+                    // NetworkToHostOrder reverses bytes exactly as HostToNetworkOrder does.
+                    long FileLength = TmpFile.Length;
+                    switch (EndiaFormat)
+                    {
+                        case eEndiaFormat.eEndiaFormatUint:
+                            for (int i = 0; i < FileLength / 4; i++)
                             {
-                                buffer_src_uint8[j * 2] = (byte)((temp_byte[j] & 0xF0) >> 4);
-                                buffer_src_uint8[(j * 2) + 1] = (byte)((temp_byte[j] & 0x0F));
+                                UInt32 tmp32 = ReadFile.ReadUInt32();
+                                tmp32 = (UInt32)IPAddress.NetworkToHostOrder((Int32)tmp32);
+                                Dst_Output_Txt.Write(tmp32);
                             }
 
-                            // Exact inverse of the big-endian nibble order. 0x41 0x25 0x63 goes
-                            // back to 0x12 0x34 0x56.
-                            temp_byte[0] = (byte)(buffer_src_uint8[1] << 4 | buffer_src_uint8[2]);
-                            temp_byte[1] = (byte)(buffer_src_uint8[5] << 4 | buffer_src_uint8[0]);
-                            temp_byte[2] = (byte)(buffer_src_uint8[3] << 4 | buffer_src_uint8[4]);
-                            Dst_Output_Txt.Write(temp_byte);
-                        }
-                        break;
+                            break;
+                        case eEndiaFormat.eEndiaFormatUshort:
+                            for (int i = 0; i < FileLength / 2; i++)
+                            {
+                                UInt16 tmp16 = ReadFile.ReadUInt16();
+                                tmp16 = (UInt16)IPAddress.NetworkToHostOrder((Int16)tmp16);
+                                Dst_Output_Txt.Write(tmp16);
+                            }
 
+
+                            break;
+                        default:
+                            // Unlike the big-endian branch, this path has no row padding handling. The
+                            // whole file is processed in 3-byte groups.
+                            byte[] buffer_src_uint8 = new byte[3 * 2];
+                            for (int kkk = 0; kkk < FileLength; kkk += 3)
+                            {
+                                byte[] temp_byte = ReadFile.ReadBytes(3);
+
+                                for (int j = 0; j < temp_byte.Length; j++)
+                                {
+                                    buffer_src_uint8[j * 2] = (byte)((temp_byte[j] & 0xF0) >> 4);
+                                    buffer_src_uint8[(j * 2) + 1] = (byte)((temp_byte[j] & 0x0F));
+                                }
+
+                                // Exact inverse of the big-endian nibble order. 0x41 0x25 0x63 goes
+                                // back to 0x12 0x34 0x56.
+                                temp_byte[0] = (byte)(buffer_src_uint8[1] << 4 | buffer_src_uint8[2]);
+                                temp_byte[1] = (byte)(buffer_src_uint8[5] << 4 | buffer_src_uint8[0]);
+                                temp_byte[2] = (byte)(buffer_src_uint8[3] << 4 | buffer_src_uint8[4]);
+                                Dst_Output_Txt.Write(temp_byte);
+                            }
+                            break;
+
+                    }
                 }
             }
-
-            Dst_Output_Txt.Close();
-            ReadFile.Close();
-
-            TmpFile_Dst.Close();
-            TmpFile.Close();
         }
         /// <summary>
         /// 8-bit raw: one byte per sample and width bytes per row, with no padding. The width must
@@ -483,78 +477,77 @@ namespace ShowImagYUV
                     long FileLength = MyFileInfo.Length;
                     int pic_width = (int)this.m_WidthNumericUpDown.Value;
                     int pic_height = (int)this.m_HeightNumericUpDown.Value;
-                    FileStream TmpFile = new FileStream(filePath, FileMode.Open);
-                    BinaryReader ReadFile = new BinaryReader(TmpFile);
-
-                    Application.DoEvents();    //Force to refirsh view
-
-                    Bitmap myBitmap;
-                    // Reuses the initial image only when its size matches. Every pixel is
-                    // overwritten later, so only the dimensions matter.
-                    if ((m_PictureBox.InitialImage != null) && (m_PictureBox.InitialImage.Width == pic_width) && (m_PictureBox.InitialImage.Height == pic_height))
-                        myBitmap = new Bitmap(m_PictureBox.InitialImage);
-                    else
-                        myBitmap = new Bitmap(pic_width, pic_height);
-                    // The whole file is read at once. A file shorter than width*height bytes
-                    // causes an index error, which is reported by the catch below.
-                    byte[] Total_data = ReadFile.ReadBytes((int)FileLength);
-                    int[,] raw = new int[pic_width, pic_height];
-                    int[,] raw2 = new int[pic_width, pic_height];
-                    int[,] raw3 = new int[pic_width, pic_height];
-                    int Chunk_Value = 0;
-                    int Chunk_Value_Interlance = (pic_width * 8) / 8;
-                    int Chunk_Value_Interlance_New = 2;
-                    int j, i, k;
-                    for (j = 0; j < pic_height; j++)
+                    using (FileStream TmpFile = new FileStream(filePath, FileMode.Open))
+                    using (BinaryReader ReadFile = new BinaryReader(TmpFile))
                     {
-                        if (j % 2 == 0)
-                        {
-                            i = 0;
-                            for (k = 0; k < pic_width; k += 2)
-                            {
+                        Application.DoEvents();    //Force to refirsh view
 
-                                // Even rows: the even column goes to raw (red) and the odd column
-                                // goes to raw3 (green). Cells not written stay 0, and GetAllRGB
-                                // only reads each colour where it was stored.
-                                raw[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)];
-                                raw3[k + 1, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
-                                i++;
-                            }
-
-                        }
+                        Bitmap myBitmap;
+                        // Reuses the initial image only when its size matches. Every pixel is
+                        // overwritten later, so only the dimensions matter.
+                        if ((m_PictureBox.InitialImage != null) && (m_PictureBox.InitialImage.Width == pic_width) && (m_PictureBox.InitialImage.Height == pic_height))
+                            myBitmap = new Bitmap(m_PictureBox.InitialImage);
                         else
+                            myBitmap = new Bitmap(pic_width, pic_height);
+                        // The whole file is read at once. A file shorter than width*height bytes
+                        // causes an index error, which is reported by the catch below.
+                        byte[] Total_data = ReadFile.ReadBytes((int)FileLength);
+                        int[,] raw = new int[pic_width, pic_height];
+                        int[,] raw2 = new int[pic_width, pic_height];
+                        int[,] raw3 = new int[pic_width, pic_height];
+                        int Chunk_Value = 0;
+                        int Chunk_Value_Interlance = (pic_width * 8) / 8;
+                        int Chunk_Value_Interlance_New = 2;
+                        int j, i, k;
+                        for (j = 0; j < pic_height; j++)
                         {
-                            i = 0;
-                            for (k = 0; k < pic_width; k += 2)
+                            if (j % 2 == 0)
                             {
+                                i = 0;
+                                for (k = 0; k < pic_width; k += 2)
+                                {
 
-                                // Odd rows: the even column goes to raw3 (green) and the odd
-                                // column goes to raw2 (blue).
-                                raw3[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)];
-                                raw2[k + 1, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
-                                i++;
+                                    // Even rows: the even column goes to raw (red) and the odd column
+                                    // goes to raw3 (green). Cells not written stay 0, and GetAllRGB
+                                    // only reads each colour where it was stored.
+                                    raw[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)];
+                                    raw3[k + 1, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
+                                    i++;
+                                }
+
                             }
+                            else
+                            {
+                                i = 0;
+                                for (k = 0; k < pic_width; k += 2)
+                                {
+
+                                    // Odd rows: the even column goes to raw3 (green) and the odd
+                                    // column goes to raw2 (blue).
+                                    raw3[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)];
+                                    raw2[k + 1, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
+                                    i++;
+                                }
+
+                            }
+
+                            Chunk_Value += Chunk_Value_Interlance;
 
                         }
 
-                        Chunk_Value += Chunk_Value_Interlance;
-
+                        UsedStep += 1;
+                        m_ProgressBar.Value = UsedStep * 100 / TotalStep;
+                        m_ProgressBar.Update();
+                        m_ProgressBar.Refresh();
+                        // The arguments are ordered red, green, blue. A bar value of 10 gives MaxValue
+                        // 255, which means no gain. Higher bar values brighten, and a value of 0 would
+                        // divide by zero.
+                        GetAllRGB(raw,raw3,raw2, myBitmap, (int)(255 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
+                        UsedStep += 1;
+                        m_ProgressBar.Value = UsedStep * 100 / TotalStep;
+                        m_PictureBox.Image = m_orignalImage = myBitmap;
                     }
-
-                    UsedStep += 1;
-                    m_ProgressBar.Value = UsedStep * 100 / TotalStep;
-                    m_ProgressBar.Update();
-                    m_ProgressBar.Refresh();
-                    // The arguments are ordered red, green, blue. A bar value of 10 gives MaxValue
-                    // 255, which means no gain. Higher bar values brighten, and a value of 0 would
-                    // divide by zero.
-                    GetAllRGB(raw,raw3,raw2, myBitmap, (int)(255 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
-                    UsedStep += 1;
-                    m_ProgressBar.Value = UsedStep * 100 / TotalStep;
-                    m_PictureBox.Image = m_orignalImage = myBitmap;
-
-                    ReadFile.Close();
-                    TmpFile.Close();
+                    Status = true;
                 }
                 else
                     MessageBox.Show(Properties.Resources.ErrorSetPicture, Properties.Resources.Error,
@@ -605,72 +598,74 @@ namespace ShowImagYUV
                     int BitPreData = 4 * raw_bit / 8;
                     int pic_width = (int)this.m_WidthNumericUpDown.Value;
                     int pic_height = (int)this.m_HeightNumericUpDown.Value;
-                    FileStream TmpFile = new FileStream(filePath, FileMode.Open);
-                    BinaryReader ReadFile = new BinaryReader(TmpFile);
-
-                    Application.DoEvents();    //Force to refirsh view
-
-                    Bitmap myBitmap;
-                    if ((m_PictureBox.InitialImage != null) && (m_PictureBox.InitialImage.Width == pic_width) && (m_PictureBox.InitialImage.Height == pic_height))
-                        myBitmap = new Bitmap(m_PictureBox.InitialImage);
-                    else
-                        myBitmap = new Bitmap(pic_width, pic_height);
-                    byte[] Total_data = ReadFile.ReadBytes((int)FileLength);
-                    int[,] raw = new int[pic_width, pic_height];
-                    int[,] raw2 = new int[pic_width, pic_height];
-                    int[,] raw3 = new int[pic_width, pic_height];
-                    int Chunk_Value = 0;
-                    int Chunk_Value_Interlance = (pic_width * raw_bit) / 8;
-                    int Chunk_Value_Interlance_New = 3;
-                    int j, i, k;
-                    for (j = 0; j < pic_height; j++)
+                    using (FileStream TmpFile = new FileStream(filePath, FileMode.Open))
+                    using (BinaryReader ReadFile = new BinaryReader(TmpFile))
                     {
-                        if (j % 2 == 0)
-                        {
-                            i = 0;
-                            for (k = 0; k < pic_width; k += 2)
-                            {
+                        Application.DoEvents();    //Force to refirsh view
 
-                                // First sample = the whole first byte, then the high nibble of the
-                                // middle byte. Second sample = the low nibble of the middle byte,
-                                // then the whole third byte. Example: 0xAB 0xCD 0xEF gives 0xABC
-                                // and 0xDEF.
-                                raw[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)] << 4 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] >> 4;
-                                raw3[k + 1, j] = (Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] & 0x0F) << 8 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 2];
-                                i++;
-                            }
-
-                        }
+                        Bitmap myBitmap;
+                        if ((m_PictureBox.InitialImage != null) && (m_PictureBox.InitialImage.Width == pic_width) && (m_PictureBox.InitialImage.Height == pic_height))
+                            myBitmap = new Bitmap(m_PictureBox.InitialImage);
                         else
+                            myBitmap = new Bitmap(pic_width, pic_height);
+                        byte[] Total_data = ReadFile.ReadBytes((int)FileLength);
+                        int[,] raw = new int[pic_width, pic_height];
+                        int[,] raw2 = new int[pic_width, pic_height];
+                        int[,] raw3 = new int[pic_width, pic_height];
+                        int Chunk_Value = 0;
+                        int Chunk_Value_Interlance = (pic_width * raw_bit) / 8;
+                        int Chunk_Value_Interlance_New = 3;
+                        int j, i, k;
+                        for (j = 0; j < pic_height; j++)
                         {
-                            i = 0;
-                            for (k = 0; k < pic_width; k += 2)
+                            if (j % 2 == 0)
                             {
+                                i = 0;
+                                for (k = 0; k < pic_width; k += 2)
+                                {
 
-                                raw3[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)] << 4 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] >> 4;
-                                raw2[k + 1, j] = (Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] & 0x0F) << 8 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 2];
-                                i++;
+                                    // First sample = the whole first byte, then the high nibble of the
+                                    // middle byte. Second sample = the low nibble of the middle byte,
+                                    // then the whole third byte. Example: 0xAB 0xCD 0xEF gives 0xABC
+                                    // and 0xDEF.
+                                    raw[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)] << 4 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] >> 4;
+                                    raw3[k + 1, j] = (Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] & 0x0F) << 8 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 2];
+                                    i++;
+                                }
+
+                            }
+                            else
+                            {
+                                i = 0;
+                                for (k = 0; k < pic_width; k += 2)
+                                {
+
+                                    raw3[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)] << 4 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] >> 4;
+                                    raw2[k + 1, j] = (Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] & 0x0F) << 8 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 2];
+                                    i++;
+                                }
+
                             }
 
+                            Chunk_Value += Chunk_Value_Interlance;
+
                         }
-
-                        Chunk_Value += Chunk_Value_Interlance;
-
+                        UsedStep += 1;
+                        m_ProgressBar.Value = UsedStep * 100 / TotalStep;
+                        m_ProgressBar.Update();
+                        m_ProgressBar.Refresh();
+                        // Full scale for 12 bits is 4095. With the bar at 10 it maps to 255.
+                        GetAllRGB(raw, raw3, raw2, myBitmap, (int)(4095 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
+                        UsedStep += 1;
+                        m_ProgressBar.Value = UsedStep * 100 / TotalStep;
+                        m_PictureBox.Image = m_orignalImage = myBitmap;
                     }
-
-                    ReadFile.Close();
-                    TmpFile.Close();
-                    UsedStep += 1;
-                    m_ProgressBar.Value = UsedStep * 100 / TotalStep;
-                    m_ProgressBar.Update();
-                    m_ProgressBar.Refresh();
-                    // Full scale for 12 bits is 4095. With the bar at 10 it maps to 255.
-                    GetAllRGB(raw, raw3, raw2, myBitmap, (int)(4095 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
-                    UsedStep += 1;
-                    m_ProgressBar.Value = UsedStep * 100 / TotalStep;
-                    m_PictureBox.Image = m_orignalImage = myBitmap;
-                    
-
+                    // The reordered copy has been read, so it goes.
+                    if (filePath != m_FileNameextBox.Text)
+                    {
+                        File.Delete(filePath);
+                    }
+                    Status = true;
                 }
                 else
                     MessageBox.Show(Properties.Resources.ErrorSetPicture, Properties.Resources.Error,
@@ -782,7 +777,7 @@ namespace ShowImagYUV
                             Chunk_Value += Chunk_Value_Interlance;
                             // Counts pixels done, so the bar reaches 100 after the last row.
                             Percent += Raw10_Psize;
-                            m_ProgressBar.Value = (int)(Percent * 100 / calcStepY);
+                            m_ProgressBar.Value = (int)((long)Percent * 100 / calcStepY);
 
                         }
                         m_ProgressBar.Update();
@@ -866,16 +861,16 @@ namespace ShowImagYUV
                     m_BHistogram = new uint[raw_Psize, raw_Height];
                     FileInfo MyFileInfo = new FileInfo(filePath);
                     int Y_Size = raw_Psize * raw_Height;
-                    FileStream TmpFile = new FileStream(filePath, FileMode.Open);
-                    BinaryReader ReadFile = new BinaryReader(TmpFile);
                     byte[] Y = new byte[Y_Size];
                     // Everything after the Y plane is treated as chroma. A file shorter than
                     // Y_Size makes this length negative, and the allocation throws.
                     byte[] RGB = new byte[MyFileInfo.Length - Y_Size];
-                    Y = ReadFile.ReadBytes(Y_Size);
-                    RGB = ReadFile.ReadBytes((int)(MyFileInfo.Length - Y_Size));
-                    ReadFile.Close();
-                    TmpFile.Close();
+                    using (FileStream TmpFile = new FileStream(filePath, FileMode.Open))
+                    using (BinaryReader ReadFile = new BinaryReader(TmpFile))
+                    {
+                        Y = ReadFile.ReadBytes(Y_Size);
+                        RGB = ReadFile.ReadBytes((int)(MyFileInfo.Length - Y_Size));
+                    }
                     Bitmap MyBitMap = new Bitmap(raw_Psize, raw_Height);
                     int[] RGB_tmp = new int[4];
                     uint[] YUV_tmp = new uint[4];
@@ -926,7 +921,7 @@ namespace ShowImagYUV
                                         Color MyColor = Color.FromArgb(RGB_tmp[1], RGB_tmp[2], RGB_tmp[3]);
                                         MyBitMap.SetPixel(w64 + w_64pos * 64, h_64pos * 16 + w16, MyColor);
                                         ARGB_tmpIndex++;
-                                        m_ProgressBar.Value = ARGB_tmpIndex * 100 / ARGB_tmp.Length;
+                                        m_ProgressBar.Value = (int)((long)ARGB_tmpIndex * 100 / ARGB_tmp.Length);
 
 
                                     }

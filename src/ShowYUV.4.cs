@@ -94,9 +94,9 @@ namespace ShowImagYUV
                     GetRGBFromYuv(Yuv, ref Rgb);
                     if (attr != 0) pSaveImageEditerArray[Yaddress] = Color.FromArgb(attr, Rgb[1], Rgb[2], Rgb[3]).ToArgb();
                     Yaddress++;
-                    // Yaddress * 100 is evaluated in int and overflows once width * height passes
-                    // about 21 million pixels.
-                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((Yaddress) * 100) / pArrgb.Length);
+                    // Yaddress * 100 is evaluated in long, so more than about 21 million pixels do
+                    // not overflow.
+                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((long)Yaddress * 100) / pArrgb.Length);
                 }
                 // height_12 == 1 advances the chroma row after every luma row (422, one chroma row
                 // per line); otherwise it advances only after odd rows, so rows 0 and 1 share
@@ -195,7 +195,7 @@ namespace ShowImagYUV
                     // is a negative int, which is what the ARGB layout needs.
                     if (attr != 0) pSaveImageEditerArray[Yaddress] = (attr << 24) | (Rgb[1] << 16) | (Rgb[2] << 8) | Rgb[3];
                     Yaddress++;
-                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((Yaddress) * 100) / pArrgb.Length);
+                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((long)Yaddress * 100) / pArrgb.Length);
                 }
                 if (height_12 == 1)
                 {
@@ -620,80 +620,85 @@ namespace ShowImagYUV
                                 DesImgeFile[0] = SaveImage.FileName;
                             }
                          }
-                        if (DesImgeFile!=null)
+                        if ((DesImgeFile != null) && (DesImgeFile.Length == 0))
+                        {
+                            // A folder with no pictures leaves nothing to convert.
+                            MessageBox.Show(Resources.ErrorSetPicture, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                        else if (DesImgeFile!=null)
                         {
                             int[] Data_Size=new int[2];
                             string dirName = System.IO.Path.GetDirectoryName(DesImgeFile[0]);
-                            // ReadMe.txt is overwritten in the folder of the first output file. An
-                            // exception inside the loop skips the Close call, leaving the writer
-                            // open.
-                            StreamWriter sr = new StreamWriter(dirName + System.IO.Path.DirectorySeparatorChar + "ReadMe.txt", false);
-                            sr.WriteLine("FileName,Width,Height");
-                            for (i = 0; i < DesImgeFile.Length; i++)
+                            // ReadMe.txt is overwritten in the folder of the first output file. It is
+                            // closed even when an exception leaves the loop.
+                            using (StreamWriter sr = new StreamWriter(dirName + System.IO.Path.DirectorySeparatorChar + "ReadMe.txt", false))
                             {
-                                bool DataWrite = true;
-                                // Only some converters report success. The RGB, YCbCr and raw10
-                                // cases leave DataWrite true, so they are always listed, and
-                                // eNoConvert is listed with whatever sizes the previous file left.
-                                switch (m_ConvertComboBox.SelectedIndex)
+                                sr.WriteLine("FileName,Width,Height");
+                                for (i = 0; i < DesImgeFile.Length; i++)
                                 {
-                                    case (int)eYUVFomat.eYUVRibery:
-                                        DataWrite = this.ConvertImage_Ribery420(OrgImgeFile[i], DesImgeFile[i], Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eYUVFomat420Plane:
-                                        DataWrite = this.CovertImageYuv(eYUVFomat.eYUVFomat420Plane, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eYUVFomat422Plane:
-                                        DataWrite = this.CovertImageYuv(eYUVFomat.eYUVFomat422Plane, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eYUVFomat422Pixel:
-                                        DataWrite = this.CovertImageYuvPacket(eYUVFomat.eYUVFomat422Pixel, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eRGB8888:
-                                        this.CovertImageRGB(eYUVFomat.eRGB8888, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eRGB4444:
-                                        this.CovertImageRGB(eYUVFomat.eRGB4444, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eRGB565:
-                                        this.CovertImageRGB(eYUVFomat.eRGB565, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eRGB5551:
-                                        this.CovertImageRGB(eYUVFomat.eRGB5551, OrgImgeFile[i], DesImgeFile[i], Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eYCbCr422PlanePixel:
-                                    case (int)eYUVFomat.eYCbCr420PlanePixel:
-                                        this.CovertImageYCbCrPlanePacket((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i], Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eYCbCr422Plane16bit:
-                                    case (int)eYUVFomat.eYCbCr422PlanePacket16bit:
-                                    case (int)eYUVFomat.eYCbCr422Plane12bit:
-                                    case (int)eYUVFomat.eYCbCr420Plane12bit:
-                                    case (int)eYUVFomat.eYCbCr422PlanePacket12bit:
-                                    case (int)eYUVFomat.eYCbCr420PlanePacket12bit:
-                                        this.CovertImageYCbCrPlanePacket12_16((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eRaw10BitPack:
-                                    case (int)eYUVFomat.eYCbCr422PlanePacket10Bit:
-                                        this.CovertImageYCbCrPlanePacket10((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i],Data_Size);
-                                        break;
-                                    case (int)eYUVFomat.eNoConvert:
-                                        break;
-                                    default:
-                                        MessageBox.Show(Resources.MessageNoFunction, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                        // Setting i to the length ends the loop after this pass;
-                                        // DataWrite is false, so DesImgeFile[i] is never read at
-                                        // that out-of-range index.
-                                        i=DesImgeFile.Length;
-                                        DataWrite=false;
-                                        break;
-                                }
-                                if(DataWrite)
-                                {
-                                    sr.WriteLine(DesImgeFile[i] + "," + Data_Size[0].ToString() + "," + Data_Size[1].ToString());
+                                    bool DataWrite = true;
+                                    // Each converter reports success, and a file it failed on is not
+                                    // listed. eNoConvert is listed with whatever sizes the previous
+                                    // file left.
+                                    switch (m_ConvertComboBox.SelectedIndex)
+                                    {
+                                        case (int)eYUVFomat.eYUVRibery:
+                                            DataWrite = this.ConvertImage_Ribery420(OrgImgeFile[i], DesImgeFile[i], Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eYUVFomat420Plane:
+                                            DataWrite = this.CovertImageYuv(eYUVFomat.eYUVFomat420Plane, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eYUVFomat422Plane:
+                                            DataWrite = this.CovertImageYuv(eYUVFomat.eYUVFomat422Plane, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eYUVFomat422Pixel:
+                                            DataWrite = this.CovertImageYuvPacket(eYUVFomat.eYUVFomat422Pixel, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eRGB8888:
+                                            DataWrite = this.CovertImageRGB(eYUVFomat.eRGB8888, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eRGB4444:
+                                            DataWrite = this.CovertImageRGB(eYUVFomat.eRGB4444, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eRGB565:
+                                            DataWrite = this.CovertImageRGB(eYUVFomat.eRGB565, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eRGB5551:
+                                            DataWrite = this.CovertImageRGB(eYUVFomat.eRGB5551, OrgImgeFile[i], DesImgeFile[i], Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eYCbCr422PlanePixel:
+                                        case (int)eYUVFomat.eYCbCr420PlanePixel:
+                                            DataWrite = this.CovertImageYCbCrPlanePacket((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i], Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eYCbCr422Plane16bit:
+                                        case (int)eYUVFomat.eYCbCr422PlanePacket16bit:
+                                        case (int)eYUVFomat.eYCbCr422Plane12bit:
+                                        case (int)eYUVFomat.eYCbCr420Plane12bit:
+                                        case (int)eYUVFomat.eYCbCr422PlanePacket12bit:
+                                        case (int)eYUVFomat.eYCbCr420PlanePacket12bit:
+                                            DataWrite = this.CovertImageYCbCrPlanePacket12_16((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eRaw10BitPack:
+                                        case (int)eYUVFomat.eYCbCr422PlanePacket10Bit:
+                                            DataWrite = this.CovertImageYCbCrPlanePacket10((eYUVFomat)m_ConvertComboBox.SelectedIndex, OrgImgeFile[i], DesImgeFile[i],Data_Size);
+                                            break;
+                                        case (int)eYUVFomat.eNoConvert:
+                                            break;
+                                        default:
+                                            MessageBox.Show(Resources.MessageNoFunction, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            // Setting i to the length ends the loop after this pass;
+                                            // DataWrite is false, so DesImgeFile[i] is never read at
+                                            // that out-of-range index.
+                                            i=DesImgeFile.Length;
+                                            DataWrite=false;
+                                            break;
+                                    }
+                                    if(DataWrite)
+                                    {
+                                        sr.WriteLine(DesImgeFile[i] + "," + Data_Size[0].ToString() + "," + Data_Size[1].ToString());
+                                    }
                                 }
                             }
-                            sr.Close();
                             MessageBox.Show(Resources.TheEnd, Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         break;
@@ -788,10 +793,11 @@ namespace ShowImagYUV
 
     /// <summary>
     /// Writes the full Y plane, then the interleaved UV data, as raw bytes in row-major order, and
-    /// reports the luma size through Data_Size[0] and Data_Size[1].
+    /// reports the luma size through Data_Size[0] and Data_Size[1]. Returns false on an error.
     /// </summary>
-    private void CovertImageYCbCrPlanePacket10(eYUVFomat FormatType, string OrgFileName, string DesFileName, int[] Data_Size)
+    private bool CovertImageYCbCrPlanePacket10(eYUVFomat FormatType, string OrgFileName, string DesFileName, int[] Data_Size)
     {
+        bool Res = false;
         decimal addval=0;
         try
         {
@@ -799,41 +805,41 @@ namespace ShowImagYUV
             GetYUV10FromImag(OrgFileName, out yData, out uvData, FormatType);
             int width = yData.GetLength(0); Data_Size[0] = width;
             int height = Data_Size[1]=yData.GetLength(1);
-            FileStream yuvfs = new FileStream(DesFileName, FileMode.Create);
-            BinaryWriter YuvWrite = new BinaryWriter(yuvfs);
-            // The progress total counts every luma and chroma byte, so the bar reaches 100 only at
-            // the last UV byte.
-            int TotalData = height * width + uvData.GetLength(1) * uvData.GetLength(0);
-            for (int i = 0; i < height; i++)
+            using (FileStream yuvfs = new FileStream(DesFileName, FileMode.Create))
+            using (BinaryWriter YuvWrite = new BinaryWriter(yuvfs))
             {
-                for (int j = 0; j < width; j++)
+                // The progress total counts every luma and chroma byte, so the bar reaches 100 only at
+                // the last UV byte.
+                int TotalData = height * width + uvData.GetLength(1) * uvData.GetLength(0);
+                for (int i = 0; i < height; i++)
                 {
-                    YuvWrite.Write(yData[j, i]);
-                    addval++;
-                    m_ProgressBar.Value = (int)((addval * 100m) / TotalData);
+                    for (int j = 0; j < width; j++)
+                    {
+                        YuvWrite.Write(yData[j, i]);
+                        addval++;
+                        m_ProgressBar.Value = (int)((addval * 100m) / TotalData);
+                    }
+                }
+                width = uvData.GetLength(0);
+                height = uvData.GetLength(1);
+                for (int i = 0; i < height; i++)
+                {
+                    for (int j = 0; j < width; j++)
+                    {
+                        YuvWrite.Write(uvData[j, i]);
+                        // Here the progress is updated before incrementing, unlike the Y loop, so it
+                        // trails by one sample.
+                        m_ProgressBar.Value = (int)((addval * 100m) / TotalData); addval++;
+                    }
                 }
             }
-            width = uvData.GetLength(0);
-            height = uvData.GetLength(1);
-            for (int i = 0; i < height; i++)
-            {
-                for (int j = 0; j < width; j++)
-                {
-                    YuvWrite.Write(uvData[j, i]);
-                    // Here the progress is updated before incrementing, unlike the Y loop, so it
-                    // trails by one sample.
-                    m_ProgressBar.Value = (int)((addval * 100m) / TotalData); addval++;
-                }
-            }
-            // If an exception is thrown while writing, execution goes to the catch and these Close
-            // calls are skipped, so the output file stays open.
-            YuvWrite.Close();
-            yuvfs.Close();
+            Res = true;
         }
         catch (Exception err)
         {
             MessageBox.Show(err.Message, Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+        return Res;
     }
     }
 }

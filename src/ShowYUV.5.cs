@@ -12,13 +12,14 @@ namespace ShowImagYUV
 		/// <summary>
 		/// Writes one picture as a luma block followed by one interleaved chroma block, at 12 or 16
 		/// bits per sample. Data_Size receives the luma array's byte width and row count, not the
-		/// picture's pixel size.
+		/// picture's pixel size. Returns false on an error.
 		/// </summary>
-		private void CovertImageYCbCrPlanePacket12_16(eYUVFomat	FormatType,
+		private bool CovertImageYCbCrPlanePacket12_16(eYUVFomat	FormatType,
 			string	OrgFileName,
 			string	DesFileName,
 			int[]	Data_Size)
 		{
+			bool Res = false;
 			try
 			{
 				byte[,]	Y_Data;
@@ -66,7 +67,7 @@ namespace ShowImagYUV
 					{
 						ResWriteFile.Write(Y_Data[x, y]);
 						ProgressIndex ++;
-						m_ProgressBar.Value = (ProgressIndex * 100) / CountMax;
+						m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 					}
 				}
 
@@ -77,7 +78,7 @@ namespace ShowImagYUV
 					for ( int x = 0; x < DataWidth; x ++ )
 					{
 						ResWriteFile.Write(UV_Data[x, y]);
-						m_ProgressBar.Value = (ProgressIndex * 100) / CountMax;
+						m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						ProgressIndex ++;
 					}
 				}
@@ -90,6 +91,7 @@ namespace ShowImagYUV
 				{
 					ConvertFormat(DesTempFileName, DesFileName, EndiaFormat, false);
 				}
+				Res = true;
 
 				MessageBox.Show(ShowImagYUV.Properties.Resources.TheEnd, ShowImagYUV.Properties.Resources.Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
@@ -97,6 +99,7 @@ namespace ShowImagYUV
 			{
 				MessageBox.Show(e.Message, ShowImagYUV.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			return Res;
 		}
 
 
@@ -141,7 +144,7 @@ namespace ShowImagYUV
 					{
 						Div	= 2;
 					}
-					int	CountMax		= (Data_Height * Data_Width) + (Data_Height * Data_Width / Div);
+					int	CountMax		= (Data_Height * Data_Width) + (Data_Width * ((Data_Height + Div - 1) / Div));
 
 					for ( int y = 0; y < Data_Height; y ++ )
 					{
@@ -149,7 +152,7 @@ namespace ShowImagYUV
 						{
 							ResWriteFile.Write(Y_Data[x, y]);
 							ProgressIndex ++;
-							m_ProgressBar.Value = ( ProgressIndex * 100 ) / CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 
@@ -161,7 +164,7 @@ namespace ShowImagYUV
 						{
 							ResWriteFile.Write(U_Data[x, y]);
 							ProgressIndex ++;
-							m_ProgressBar.Value = (ProgressIndex * 100) / CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 
@@ -179,13 +182,15 @@ namespace ShowImagYUV
 
 		/// <summary>
 		/// Writes RGB pixels row by row in one of four packings. The channel order comes from the
-		/// RGBA order combo box, and its index is cast directly to e_RGBA_IPO.
+		/// RGBA order combo box, and its index is cast directly to e_RGBA_IPO. Returns false on an
+		/// error.
 		/// </summary>
-		private void CovertImageRGB(eYUVFomat	FormatType,
+		private bool CovertImageRGB(eYUVFomat	FormatType,
 			string	OrgFileName,
 			string	DesFileName,
 			int[]	Data_Size)
 		{
+			bool Res = false;
 			try
 			{
 				System.Drawing.Bitmap Image = new Bitmap(OrgFileName);
@@ -291,17 +296,19 @@ namespace ShowImagYUV
 								ResWriteFile.Write(Data);
 							}
 							ProgressIndex ++;
-							m_ProgressBar.Value = (ProgressIndex * 100) / CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 					ResWriteFile.Close();
 					ResFile.Close();
+					Res = true;
 				}
 			}
 			catch (System.Exception e)
 			{
 				MessageBox.Show(e.Message, ShowImagYUV.Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			return Res;
 		}
 
 		/// <summary>
@@ -348,7 +355,7 @@ namespace ShowImagYUV
 
 							ResWriteFile.Write(Y_Data[x, y]);
 							ProgressIndex ++;
-							m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 
@@ -392,8 +399,8 @@ namespace ShowImagYUV
 					int	ProgressIndex	= 0;
 					int	Div;
 					// 422 planes are half width and full height, so chroma totals equal luma. 420
-					// and other formats count half, though the U and V passes together may differ
-					// from that estimate.
+					// and other formats count half, with an odd last row rounded up as its planes
+					// are.
 					if ( FormatType == eYUVFomat.eYUVFomat422Plane )
 					{
 						Div	= 1;
@@ -402,7 +409,7 @@ namespace ShowImagYUV
 					{
 						Div	= 2;
 					}
-					int	CountMax		= (Data_Height * Data_Width) + (Data_Height * Data_Width / Div);
+					int	CountMax		= (Data_Height * Data_Width) + (Data_Width * ((Data_Height + Div - 1) / Div));
 
 					for ( int y = 0; y < Data_Height; y ++ )
 					{
@@ -410,7 +417,7 @@ namespace ShowImagYUV
 						{
 							ResWriteFile.Write(Y_Data[x, y]);
 							ProgressIndex ++;
-							m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 
@@ -422,7 +429,7 @@ namespace ShowImagYUV
 						{
 							ResWriteFile.Write(U_Data[x, y]);
 							ProgressIndex ++;
-							m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 					for ( int y = 0; y < Data_Height; y ++ )
@@ -431,7 +438,7 @@ namespace ShowImagYUV
 						{
 							ResWriteFile.Write(V_Data[x, y]);
 							ProgressIndex ++;
-							m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+							m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 						}
 					}
 
@@ -481,7 +488,7 @@ namespace ShowImagYUV
 							{
 								ResWriteFile.Write(Y_Data[x, y]);
 								ProgressIndex ++;
-								m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+								m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 							}
 						}
 
@@ -493,7 +500,7 @@ namespace ShowImagYUV
 							{
 								ResWriteFile.Write(U_Data[x, y]);
 								ProgressIndex ++;
-								m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+								m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 							}
 						}
 						for ( int y = 0; y < Data_Height; y ++ )
@@ -502,7 +509,7 @@ namespace ShowImagYUV
 							{
 								ResWriteFile.Write(V_Data[x, y]);
 								ProgressIndex ++;
-								m_ProgressBar.Value = (ProgressIndex * 100)/CountMax;
+								m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 							}
 						}
 
@@ -561,117 +568,113 @@ namespace ShowImagYUV
 				{
 
 					//open the file and transfers its contents into an array .. readbytes reads n characters from the file
-					System.IO.FileStream SrcFile = new System.IO.FileStream(SrcFileName, System.IO.FileMode.Open);
-					System.IO.BinaryReader SrcBinFile = new System.IO.BinaryReader(SrcFile);
-
-					System.IO.FileStream ResFile = new System.IO.FileStream(SaveDialog.FileName, System.IO.FileMode.Create);
-					System.IO.BinaryWriter ResWriteFile = new System.IO.BinaryWriter(ResFile);
-
 					byte[] Y_Data;
 					// Everything after the first FrameSize bytes is treated as chroma. A file
 					// shorter than FrameSize gives a negative length here and throws.
 					byte[] UV_Data = new Byte[MyFileInfo.Length - FrameSize];
 
-					Y_Data = SrcBinFile.ReadBytes(FrameSize);
-					UV_Data = SrcBinFile.ReadBytes((int)MyFileInfo.Length - FrameSize);
-
-					SrcBinFile.Close();
-					SrcFile.Close();
-
-					int num=0,numuv=0;
-					byte[,] Y	= new byte[DataWidth, DataHeight];
-					byte[,] U = new byte[DataWidth / 2, DataHeight / 2];
-					byte[,] V = new byte[DataWidth / 2, DataHeight / 2];
-
-					for (int j = 0; j < (int)DataHeight/16; j++)
+					using (System.IO.FileStream SrcFile = new System.IO.FileStream(SrcFileName, System.IO.FileMode.Open))
+					using (System.IO.BinaryReader SrcBinFile = new System.IO.BinaryReader(SrcFile))
 					{
-						for (int i = 0; i < (int)DataWidth/64; i++)
-						{
-							// num/1024 is the index of the luma tile being read. igy is its column
-							// and igx its tile row. With width 128 there are 2 tiles per row, so
-							// num=2048 gives igy=0 and igx=1.
-							int igy = ((num/1024) % (DataWidth / 64));
-							int igx = ((num/1024) / (DataWidth / 64));
-							int igyy = igy;
-							int igxx = igx / 2;
-							// One chroma tile starts every 1024 bytes along a row. Each pair of
-							// luma tile rows shares DataWidth*16 chroma bytes.
-							numuv = igyy * 1024 + igxx * DataWidth * 16;
-							// An odd luma tile row uses the second half of the shared chroma tile:
-							// its 8 chroma rows start 512 bytes in.
-							if ((igx % 2) == 1)
-								numuv = numuv + 512;
-							for (int jj = 0; jj < 16; jj++)
-							{
-								for (int ii = 0; ii < 64; ii++)
-								{
-									try
-									{
-										Y[i * 64 +ii, j*16+jj] = Y_Data[num];
-										// ii & ~1 makes both pixels of a horizontal pair read the
-										// same U,V byte pair. U is at the even offset and V at the
-										// next one.
-										U[(i * 64 + ii)/2, (j * 16 + jj)/2] = UV_Data[numuv + (ii & (0xfffffffe))];
-										V[(i * 64 + ii) / 2, (j * 16 + jj) / 2] = UV_Data[numuv + (ii & (0xfffffffe)) + 1];
-									}
+						Y_Data = SrcBinFile.ReadBytes(FrameSize);
+						UV_Data = SrcBinFile.ReadBytes((int)MyFileInfo.Length - FrameSize);
+					}
 
-									catch (Exception e)
+					using (System.IO.FileStream ResFile = new System.IO.FileStream(SaveDialog.FileName, System.IO.FileMode.Create))
+					using (System.IO.BinaryWriter ResWriteFile = new System.IO.BinaryWriter(ResFile))
+					{
+						int num=0,numuv=0;
+						byte[,] Y	= new byte[DataWidth, DataHeight];
+						byte[,] U = new byte[DataWidth / 2, DataHeight / 2];
+						byte[,] V = new byte[DataWidth / 2, DataHeight / 2];
+
+						for (int j = 0; j < (int)DataHeight/16; j++)
+						{
+							for (int i = 0; i < (int)DataWidth/64; i++)
+							{
+								// num/1024 is the index of the luma tile being read. igy is its column
+								// and igx its tile row. With width 128 there are 2 tiles per row, so
+								// num=2048 gives igy=0 and igx=1.
+								int igy = ((num/1024) % (DataWidth / 64));
+								int igx = ((num/1024) / (DataWidth / 64));
+								int igyy = igy;
+								int igxx = igx / 2;
+								// One chroma tile starts every 1024 bytes along a row. Each pair of
+								// luma tile rows shares DataWidth*16 chroma bytes.
+								numuv = igyy * 1024 + igxx * DataWidth * 16;
+								// An odd luma tile row uses the second half of the shared chroma tile:
+								// its 8 chroma rows start 512 bytes in.
+								if ((igx % 2) == 1)
+									numuv = numuv + 512;
+								for (int jj = 0; jj < 16; jj++)
+								{
+									for (int ii = 0; ii < 64; ii++)
 									{
-										throw e;
+										try
+										{
+											Y[i * 64 +ii, j*16+jj] = Y_Data[num];
+											// ii & ~1 makes both pixels of a horizontal pair read the
+											// same U,V byte pair. U is at the even offset and V at the
+											// next one.
+											U[(i * 64 + ii)/2, (j * 16 + jj)/2] = UV_Data[numuv + (ii & (0xfffffffe))];
+											V[(i * 64 + ii) / 2, (j * 16 + jj) / 2] = UV_Data[numuv + (ii & (0xfffffffe)) + 1];
+										}
+
+										catch (Exception e)
+										{
+											throw e;
+										}
+										num++;
 									}
-									num++;
+									// Chroma is vertically subsampled, so one 64-byte chroma row
+									// serves two luma rows. The offset advances only after each odd
+									// jj.
+									if ((jj % 2) == 1)
+										numuv = numuv + 64;
 								}
-								// Chroma is vertically subsampled, so one 64-byte chroma row
-								// serves two luma rows. The offset advances only after each odd
-								// jj.
-								if ((jj % 2) == 1)
-									numuv = numuv + 64;
 							}
 						}
-					}
 
 
-					// The planes are written as contiguous rows: Y at full size, then U and V at a
-					// quarter size each. The padded width and height are used, not the picture's.
-					byte[]	ADD_Temp;
-					int	num_2 = 0;
-					ADD_Temp = new Byte[DataHeight * DataWidth];
+						// The planes are written as contiguous rows: Y at full size, then U and V at a
+						// quarter size each. The padded width and height are used, not the picture's.
+						byte[]	ADD_Temp;
+						int	num_2 = 0;
+						ADD_Temp = new Byte[DataHeight * DataWidth];
 
-					for (int j = 0; j < (int)DataHeight; j++)
-					{
-						for (int i = 0; i < (int)DataWidth; i++)
+						for (int j = 0; j < (int)DataHeight; j++)
 						{
-							ADD_Temp[num_2] = Y[i, j];
-							num_2++;
+							for (int i = 0; i < (int)DataWidth; i++)
+							{
+								ADD_Temp[num_2] = Y[i, j];
+								num_2++;
+							}
 						}
-					}
 
-					ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
-					ADD_Temp = new Byte[DataHeight * DataWidth / 4];
-					num_2 = 0;
-					for (int j = 0; j < (int)DataHeight / 2; j++)
-					{
-						for (int i = 0; i < (int)DataWidth / 2; i++)
+						ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
+						ADD_Temp = new Byte[DataHeight * DataWidth / 4];
+						num_2 = 0;
+						for (int j = 0; j < (int)DataHeight / 2; j++)
 						{
-							ADD_Temp[num_2] = U[i, j];
-							num_2++;
+							for (int i = 0; i < (int)DataWidth / 2; i++)
+							{
+								ADD_Temp[num_2] = U[i, j];
+								num_2++;
+							}
 						}
-					}
-					ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
+						ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
 
-					num_2 = 0;
-					for (int j = 0; j < (int)DataHeight / 2; j++)
-					{
-						for (int i = 0; i < (int)DataWidth / 2; i++)
+						num_2 = 0;
+						for (int j = 0; j < (int)DataHeight / 2; j++)
 						{
-							ADD_Temp[num_2] = V[i, j];
-							num_2++;
+							for (int i = 0; i < (int)DataWidth / 2; i++)
+							{
+								ADD_Temp[num_2] = V[i, j];
+								num_2++;
+							}
 						}
+						ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
 					}
-					ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
-
-					ResWriteFile.Close();
-					ResFile.Close();
 				}
 			}
 			else
@@ -736,7 +739,7 @@ namespace ShowImagYUV
 										ResWriteFile.Write((byte)0);
 									}
 									ProgressIndex ++;
-									m_ProgressBar.Value = (ProgressIndex * 100) / CountMax;
+									m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 								}
 							}
 						}
@@ -764,7 +767,7 @@ namespace ShowImagYUV
 										ResWriteFile.Write((short)0);
 									}
 									ProgressIndex ++;
-									m_ProgressBar.Value = (ProgressIndex * 100) / CountMax;
+									m_ProgressBar.Value = (int)((long)ProgressIndex * 100 / CountMax);
 								}
 							}
 						}
@@ -827,12 +830,13 @@ namespace ShowImagYUV
 						V_Data	= new byte[Tmp.Width / 2, Tmp.Height / 2];
 						break;
 					case	eYUVFomat.eYCbCr420PlanePixel:
-						U_Data	= new byte[Tmp.Width,     Tmp.Height / 2];
+						U_Data	= new byte[Tmp.Width,     (Tmp.Height + 1) / 2];
 						V_Data	= new byte[Tmp.Width / 2, Tmp.Height / 2];
 						break;
 					default:
-						U_Data	= new byte[Tmp.Width / 2, Tmp.Height / 2];
-						V_Data	= new byte[Tmp.Width / 2, Tmp.Height / 2];
+						// An odd last row still takes a chroma row of its own.
+						U_Data	= new byte[Tmp.Width / 2, (Tmp.Height + 1) / 2];
+						V_Data	= new byte[Tmp.Width / 2, (Tmp.Height + 1) / 2];
 						break;
 				}
 			}
@@ -906,13 +910,14 @@ namespace ShowImagYUV
 
 			//	Init
 			Y_Data	= new byte[Width, Tmp.Height];
+			// A UV row holds 3 bytes for every pixel pair, an odd last pixel's pair included.
 			if ( FormatType == eYUVFomat.eYCbCr422PlanePacket12bit )
 			{
-				UV_Data	= new byte[Width, Tmp.Height];
+				UV_Data	= new byte[(Tmp.Width + 1) / 2 * 3, Tmp.Height];
 			}
 			else
 			{
-				UV_Data	= new byte[Width, Tmp.Height / 2];
+				UV_Data	= new byte[(Tmp.Width + 1) / 2 * 3, (Tmp.Height + 1) / 2];
 			}
 
 			for ( int y = 0; y < Tmp.Height; y ++ )
@@ -1123,13 +1128,14 @@ namespace ShowImagYUV
 
 			//	Init
 			Y_Data	= new byte[Width, Tmp.Height];
+			// A UV row holds 4 bytes for every pixel pair, an odd last pixel's pair included.
 			if ( FormatType == eYUVFomat.eYCbCr422PlanePacket16bit )
 			{
-				UV_Data	= new byte[Width, Tmp.Height];
+				UV_Data	= new byte[(Tmp.Width + 1) / 2 * 4, Tmp.Height];
 			}
 			else
 			{
-				UV_Data	= new byte[Width, Tmp.Height / 2];
+				UV_Data	= new byte[(Tmp.Width + 1) / 2 * 4, (Tmp.Height + 1) / 2];
 			}
 
 			for ( int y = 0; y < Tmp.Height; y ++ )

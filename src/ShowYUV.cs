@@ -405,50 +405,50 @@ namespace ShowImagYUV
                     // 614400 bytes. Any other length is rejected, not cropped.
                     if (fileinfo.Length == file_size)
                     {
-                        FileStream fs = new FileStream(strFileName, FileMode.Open);
-                        BinaryReader r = new BinaryReader(fs);
-                        byte[] _data = r.ReadBytes(file_size);
-                        Bitmap bm = new Bitmap(iWidth, iHeight);
-
-                        int n = 0;
-                        int[] rgb = new int[4]; //ビットマップから得た情報 RGB整数値 　順序　YCbCr
-                        UInt32[] b = new uint[4];//計算のためにroot情報 整数値　順序YCbCr
-
-                        for (int y = 0; y < iHeight; y++)
+                        using (FileStream fs = new FileStream(strFileName, FileMode.Open))
+                        using (BinaryReader r = new BinaryReader(fs))
                         {
-                            // Each pass handles two pixels from four bytes, laid out as Y1, Cb,
-                            // Y2, Cr; both pixels share Cb and Cr. With n = 0: Y1 = byte 0, Cb =
-                            // byte 1, Y2 = byte 2, Cr = byte 3, and n ends at 4.
-                            for (int x = 0; x < iWidth; x += 2)
+                            byte[] _data = r.ReadBytes(file_size);
+                            Bitmap bm = new Bitmap(iWidth, iHeight);
+
+                            int n = 0;
+                            int[] rgb = new int[4]; //ビットマップから得た情報 RGB整数値 　順序　YCbCr
+                            UInt32[] b = new uint[4];//計算のためにroot情報 整数値　順序YCbCr
+
+                            for (int y = 0; y < iHeight; y++)
                             {
+                                // Each pass handles two pixels from four bytes, laid out as Y1, Cb,
+                                // Y2, Cr; both pixels share Cb and Cr. With n = 0: Y1 = byte 0, Cb =
+                                // byte 1, Y2 = byte 2, Cr = byte 3, and n ends at 4.
+                                for (int x = 0; x < iWidth; x += 2)
+                                {
 
-                                //RGB格フォーマットにに変換して表示する
-                                m_RHistogram[x, y] = b[2] = (uint)_data[n + 1];
-                                m_GHistogram[x, y] = b[3] = (uint)_data[n + 3];
-                                m_BHistogram[x, y] = b[1] = (uint)_data[n + 0];
+                                    //RGB格フォーマットにに変換して表示する
+                                    m_RHistogram[x, y] = b[2] = (uint)_data[n + 1];
+                                    m_GHistogram[x, y] = b[3] = (uint)_data[n + 3];
+                                    m_BHistogram[x, y] = b[1] = (uint)_data[n + 0];
 
-                                GetRGBFromYuv(b, ref rgb);
-                                Color col = Color.FromArgb(rgb[1], rgb[2], rgb[3]);
-                                bm.SetPixel(x, y, col);
-                                n += 3;
+                                    GetRGBFromYuv(b, ref rgb);
+                                    Color col = Color.FromArgb(rgb[1], rgb[2], rgb[3]);
+                                    bm.SetPixel(x, y, col);
+                                    n += 3;
 
-                                // n has already moved 3 past the pair start, so n - 1 is the
-                                // second luma byte. Only the Y slot is replaced, so the second
-                                // pixel reuses the Cb and Cr read for the first.
-                                b[1] = (uint)_data[n - 1];
-                                GetRGBFromYuv(b, ref rgb);
-                                col = Color.FromArgb(rgb[1], rgb[2], rgb[3]);
-                                bm.SetPixel(x + 1, y, col);
-                                // This completes the 4-byte step, so n always points at the start
-                                // of the next pair. Reordering the two increments would shift
-                                // every later pair.
-                                n += 1;
+                                    // n has already moved 3 past the pair start, so n - 1 is the
+                                    // second luma byte. Only the Y slot is replaced, so the second
+                                    // pixel reuses the Cb and Cr read for the first.
+                                    b[1] = (uint)_data[n - 1];
+                                    GetRGBFromYuv(b, ref rgb);
+                                    col = Color.FromArgb(rgb[1], rgb[2], rgb[3]);
+                                    bm.SetPixel(x + 1, y, col);
+                                    // This completes the 4-byte step, so n always points at the start
+                                    // of the next pair. Reordering the two increments would shift
+                                    // every later pair.
+                                    n += 1;
+                                }
                             }
+                            m_PictureBox.Image = bm;
+                            m_PictureBox.Update();
                         }
-                        r.Close();
-                        fs.Close();
-                        m_PictureBox.Image = bm;
-                        m_PictureBox.Update();
                         ret = true;
                     }
                     else
@@ -649,13 +649,15 @@ namespace ShowImagYUV
                         fs.Close();
 
                         Byte[] pixData = Enumerable.ToArray(Enumerable.Repeat<byte>(255, iWidth * iHeight));
-                        // The result is stored in ret, but the picture is replaced whether or not
-                        // it is true.
+                        // The image is shown only when unpacking succeeds. Otherwise ret stays
+                        // false, and the caller keeps the previous picture and title.
                         ret = DataRead.GetYccFromPlanePacket10Bit(y_data, c_data, YData, ref CbData, ref CrData);
-
-                        //YCCから画像を析出して表示する
-                        m_PictureBox.Image = ShowYUV_Icon(YData, CbData, CrData, pixData, iWidth, iHeight, divide_num, true);
-                        m_PictureBox.Update();
+                        if (ret)
+                        {
+                            //YCCから画像を析出して表示する
+                            m_PictureBox.Image = ShowYUV_Icon(YData, CbData, CrData, pixData, iWidth, iHeight, divide_num, true);
+                            m_PictureBox.Update();
+                        }
                     }
                     else
                     {
@@ -927,6 +929,11 @@ namespace ShowImagYUV
                         MessageBox.Show(Properties.Resources.M_FILE_SIZE_ERROR, Properties.Resources.Error,
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    // The converted copy is not needed any more.
+                    if (strFileName != m_FileNameextBox.Text)
+                    {
+                        File.Delete(strFileName);
+                    }
                 }
             }
             catch (System.Exception e)
@@ -987,6 +994,11 @@ namespace ShowImagYUV
                                                            iPacketSize, iHeight,
                                                            out YData,
                                                            out CbCrData);
+                // The converted copy has been read, so it goes.
+                if (strFileName != m_FileNameextBox.Text)
+                {
+                    File.Delete(strFileName);
+                }
                 if (ret)
                 {
                     // The 12-bit and 16-bit branches must test the same two formats as the row

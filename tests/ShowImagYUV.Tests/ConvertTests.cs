@@ -78,6 +78,23 @@ namespace ShowImagYUV.Tests
 		}
 
 		[Fact]
+		public void Convert_12bit_OddWidth_ShowsBack()
+		{
+			// Y rows of 5 bytes, UV rows of two whole pairs, 6 bytes.
+			Assert.Equal(22, Convert(F.eImageFile, Picture("in.png", 3, 2), F.eYCbCr422PlanePacket12bit).Length);
+			ShowTests.Show(m_Form, In("out.bin"), F.eYCbCr422PlanePacket12bit, 3, 2);
+			Image a_Shown = Ui.Get<Image>(m_Form, "m_orignalImage");
+			Assert.Equal(new[] { "255,0,0", ShowTests.G }, new[] { ShowTests.Px(a_Shown, 0, 1), ShowTests.Px(a_Shown, 2, 1) });
+		}
+
+		[Fact]
+		public void Convert_Yuv420Planar_OddHeightKeepsALastChromaRow()
+		{
+			Assert.Equal(B(76, 76, 128, 128, 76, 76, 128, 128, 76, 76, 128, 128, 84, 128, 84, 128, 255, 128, 255, 128),
+				Convert(F.eImageFile, Picture("in.png", 4, 3), F.eYUVFomat420Plane));
+		}
+
+		[Fact]
 		public void Convert_16bit_BothEndians()
 		{
 			byte[] a_Big = Convert(F.eYCbCr422PlanePacket16bit, 4, 1);

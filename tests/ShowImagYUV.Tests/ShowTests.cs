@@ -229,6 +229,9 @@ namespace ShowImagYUV.Tests
 			byte[] a_Y = Rep(2, 0x06, 0x40, 100, 0x08, 0x00, 128);
 			Show(Cat(a_Y, new byte[] { 0x03, 0xC0, 200, 0x08, 0x00, 128 }), F.eYCbCr420PlanePacket12bit, 4, 2);
 			Assert.Equal(new[] { A, G, A }, new[] { Px(0, 0), Px(3, 0), Px(1, 1) });
+			// Samples above 8 bits are kept whole: Y 100 and 356, Cb 316, Cr 256.
+			Show(Cat(Rep(2, 0x06, 0x41, 0x64), new byte[] { 0x13, 0xC1, 0x00 }), F.eYCbCr420PlanePacket12bit, 2, 2);
+			Assert.Equal(new[] { "255,0,255", "255,218,255" }, new[] { Px(0, 1), Px(1, 1) });
 		}
 
 		[Fact]
