@@ -56,9 +56,9 @@ namespace ShowImagYUV
             ColorDialog colorDialog = new ColorDialog();
             if (colorDialog.ShowDialog() == DialogResult.OK)
             {
-                m_RnumericUpDown.Value = (decimal)colorDialog.Color.R;
-                m_GnumericUpDown.Value = (decimal)colorDialog.Color.G;
-                m_BnumericUpDown.Value = (decimal)colorDialog.Color.B;
+                m_RnumericUpDown.Value = colorDialog.Color.R;
+                m_GnumericUpDown.Value = colorDialog.Color.G;
+                m_BnumericUpDown.Value = colorDialog.Color.B;
             }
         }
 

@@ -280,9 +280,9 @@ namespace ShowImagYUV
 			m_RYHisPictureBox.Image?.Dispose();
 			m_GCbHisPictureBox.Image?.Dispose();
 			m_BCrHisPictureBox.Image?.Dispose();
-			m_RYHisPictureBox.Image = (Bitmap)HisPic[0];
-			m_GCbHisPictureBox.Image = (Bitmap)HisPic[1];
-			m_BCrHisPictureBox.Image = (Bitmap)HisPic[2];
+			m_RYHisPictureBox.Image = HisPic[0];
+			m_GCbHisPictureBox.Image = HisPic[1];
+			m_BCrHisPictureBox.Image = HisPic[2];
 	
 			// 加算値や，最大値の表示
 			m_RAddTextBox.Text = lSumRValue.ToString();

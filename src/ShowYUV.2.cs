@@ -585,7 +585,7 @@ namespace ShowImagYUV
                                     iRGB[0] = 0xff;
                                     index++;
                                 }
-                                Color _color = Color.FromArgb((int)iRGB[0], iRGB[1], iRGB[2], iRGB[3]);
+                                Color _color = Color.FromArgb(iRGB[0], iRGB[1], iRGB[2], iRGB[3]);
                                 m_RHistogram[j, i] = (uint)iRGB[1];
                                 m_GHistogram[j, i] = (uint)iRGB[2];
                                 m_BHistogram[j, i] = (uint)iRGB[3];
@@ -743,7 +743,7 @@ namespace ShowImagYUV
 
                         // One raw row is width*2 bytes (16 bits per sample). index steps by this
                         // amount per row.
-                        int w = ((int)RawWidth * 16 / 8 );
+                        int w = (RawWidth * 16 / 8 );
                         int PackedRawWidth = 4;
                         int x;
                         int y;

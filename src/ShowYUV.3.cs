@@ -542,7 +542,7 @@ namespace ShowImagYUV
                         // The arguments are ordered red, green, blue. A bar value of 10 gives MaxValue
                         // 255, which means no gain. Higher bar values brighten, and a value of 0 would
                         // divide by zero.
-                        GetAllRGB(raw,raw3,raw2, myBitmap, (int)(255 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
+                        GetAllRGB(raw,raw3,raw2, myBitmap, 255 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
                         UsedStep += 1;
                         m_ProgressBar.Value = UsedStep * 100 / TotalStep;
                         m_PictureBox.Image = m_orignalImage = myBitmap;
@@ -655,7 +655,7 @@ namespace ShowImagYUV
                         m_ProgressBar.Update();
                         m_ProgressBar.Refresh();
                         // Full scale for 12 bits is 4095. With the bar at 10 it maps to 255.
-                        GetAllRGB(raw, raw3, raw2, myBitmap, (int)(4095 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
+                        GetAllRGB(raw, raw3, raw2, myBitmap, 4095 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
                         UsedStep += 1;
                         m_ProgressBar.Value = UsedStep * 100 / TotalStep;
                         m_PictureBox.Image = m_orignalImage = myBitmap;
@@ -784,7 +784,7 @@ namespace ShowImagYUV
                         m_ProgressBar.Refresh();
 
                         // Full scale for 10 bits is 1023.
-                        GetAllRGB(raw, raw3, raw2, myBitmap, (int)(1023 * 10 / ((ushort)(this.m_BrightTrackBar.Value))));
+                        GetAllRGB(raw, raw3, raw2, myBitmap, 1023 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
                         m_ProgressBar.Value = 100;
                         m_PictureBox.Image = m_orignalImage = myBitmap;
                     }
@@ -973,7 +973,7 @@ namespace ShowImagYUV
             int PreData = 16;
             if (Attr > 0)
             {
-                val = (byte)((((int)Attr + 1) * PreData) - 1);
+                val = (byte)(((Attr + 1) * PreData) - 1);
             }
 
             return val;
@@ -1057,7 +1057,7 @@ namespace ShowImagYUV
                     FileInfo MyFileInfo = new FileInfo(ImgYUVFile);
                     // A 4:2:2 planar file must be exactly width*height*2 bytes. Example: 640x480
                     // gives 614400.
-                    int tmpH = (int)(pic_width * pic_height);
+                    int tmpH = pic_width * pic_height;
                     tmpH *= 2;
                     if (MyFileInfo.Length == tmpH)
                     {
@@ -1067,7 +1067,7 @@ namespace ShowImagYUV
                         byte[] U_Data;
                         byte[] V_Data;
                         byte[] Attr;
-                        int Yuv_High = (int)(pic_width * pic_height);
+                        int Yuv_High = pic_width * pic_height;
                         Y_Data = ReadFile.ReadBytes(Yuv_High);
                         // U and V each take half the Y size, because chroma is halved horizontally
                         // only.
@@ -1109,7 +1109,7 @@ namespace ShowImagYUV
             // Reads a 4:2:0 planar layout. Y is width*height bytes, and U and V are each a quarter
             // of that. Example: 640x480 gives 307200, then 76800 and 76800. A short file gives
             // short arrays without an error.
-            int Yuv_high = (int)(Pic_width * Pic_Height);
+            int Yuv_high = Pic_width * Pic_Height;
             Y_Data = ReadFile.ReadBytes(Yuv_high);
             Yuv_high /= 4;
             U_Data = ReadFile.ReadBytes(Yuv_high);

@@ -226,8 +226,8 @@ namespace ShowImagYUV
             }
             else
             {
-                Picture.Width = Math.Max((int)Picture.Image.Width, (int)PictureBox_Panel.Width);
-                Picture.Height = Math.Max((int)Picture.Image.Height, (int)PictureBox_Panel.Height);
+                Picture.Width = Math.Max(Picture.Image.Width, PictureBox_Panel.Width);
+                Picture.Height = Math.Max(Picture.Image.Height, PictureBox_Panel.Height);
             }
         }
         /// <summary>
@@ -392,8 +392,8 @@ namespace ShowImagYUV
                     (int)m_ZoomWidthNumericUpDown.Value,
                     (int)m_ZoomHeightNumericUpDown.Value);
                 m_PictureBox.Image = SaveImage;
-                m_BackpictureBox.Width = m_PictureBox.Width = Math.Max((int)m_PictureBox.Image.Width, (int)m_PicturePanel.Width);
-                m_BackpictureBox.Height = m_PictureBox.Height = Math.Max((int)m_PictureBox.Image.Height, (int)m_PicturePanel.Height);
+                m_BackpictureBox.Width = m_PictureBox.Width = Math.Max(m_PictureBox.Image.Width, m_PicturePanel.Width);
+                m_BackpictureBox.Height = m_PictureBox.Height = Math.Max(m_PictureBox.Image.Height, m_PicturePanel.Height);
             }
         }
 
@@ -401,8 +401,8 @@ namespace ShowImagYUV
         {
             if (m_PictureBox.Image != null)
             {
-                m_BackpictureBox.Width = m_PictureBox.Width = Math.Max((int)m_PictureBox.Image.Width, (int)m_PicturePanel.Width);
-                m_BackpictureBox.Height = m_PictureBox.Height = Math.Max((int)m_PictureBox.Image.Height, (int)m_PicturePanel.Height);
+                m_BackpictureBox.Width = m_PictureBox.Width = Math.Max(m_PictureBox.Image.Width, m_PicturePanel.Width);
+                m_BackpictureBox.Height = m_PictureBox.Height = Math.Max(m_PictureBox.Image.Height, m_PicturePanel.Height);
             }
             else
             {

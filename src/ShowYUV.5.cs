@@ -588,9 +588,9 @@ namespace ShowImagYUV
 						byte[,] U = new byte[DataWidth / 2, DataHeight / 2];
 						byte[,] V = new byte[DataWidth / 2, DataHeight / 2];
 
-						for (int j = 0; j < (int)DataHeight/16; j++)
+						for (int j = 0; j < DataHeight / 16; j++)
 						{
-							for (int i = 0; i < (int)DataWidth/64; i++)
+							for (int i = 0; i < DataWidth / 64; i++)
 							{
 								// num/1024 is the index of the luma tile being read. igy is its column
 								// and igx its tile row. With width 128 there are 2 tiles per row, so
@@ -642,9 +642,9 @@ namespace ShowImagYUV
 						int	num_2 = 0;
 						ADD_Temp = new Byte[DataHeight * DataWidth];
 
-						for (int j = 0; j < (int)DataHeight; j++)
+						for (int j = 0; j < DataHeight; j++)
 						{
-							for (int i = 0; i < (int)DataWidth; i++)
+							for (int i = 0; i < DataWidth; i++)
 							{
 								ADD_Temp[num_2] = Y[i, j];
 								num_2++;
@@ -654,9 +654,9 @@ namespace ShowImagYUV
 						ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
 						ADD_Temp = new Byte[DataHeight * DataWidth / 4];
 						num_2 = 0;
-						for (int j = 0; j < (int)DataHeight / 2; j++)
+						for (int j = 0; j < DataHeight / 2; j++)
 						{
-							for (int i = 0; i < (int)DataWidth / 2; i++)
+							for (int i = 0; i < DataWidth / 2; i++)
 							{
 								ADD_Temp[num_2] = U[i, j];
 								num_2++;
@@ -665,9 +665,9 @@ namespace ShowImagYUV
 						ResWriteFile.Write(ADD_Temp, 0, ADD_Temp.Length);
 
 						num_2 = 0;
-						for (int j = 0; j < (int)DataHeight / 2; j++)
+						for (int j = 0; j < DataHeight / 2; j++)
 						{
-							for (int i = 0; i < (int)DataWidth / 2; i++)
+							for (int i = 0; i < DataWidth / 2; i++)
 							{
 								ADD_Temp[num_2] = V[i, j];
 								num_2++;

@@ -424,9 +424,9 @@ namespace ShowImagYUV
                                 {
 
                                     //RGB格フォーマットにに変換して表示する
-                                    m_RHistogram[x, y] = b[2] = (uint)_data[n + 1];
-                                    m_GHistogram[x, y] = b[3] = (uint)_data[n + 3];
-                                    m_BHistogram[x, y] = b[1] = (uint)_data[n + 0];
+                                    m_RHistogram[x, y] = b[2] = _data[n + 1];
+                                    m_GHistogram[x, y] = b[3] = _data[n + 3];
+                                    m_BHistogram[x, y] = b[1] = _data[n + 0];
 
                                     GetRGBFromYuv(b, ref rgb);
                                     Color col = Color.FromArgb(rgb[1], rgb[2], rgb[3]);
@@ -436,7 +436,7 @@ namespace ShowImagYUV
                                     // n has already moved 3 past the pair start, so n - 1 is the
                                     // second luma byte. Only the Y slot is replaced, so the second
                                     // pixel reuses the Cb and Cr read for the first.
-                                    b[1] = (uint)_data[n - 1];
+                                    b[1] = _data[n - 1];
                                     GetRGBFromYuv(b, ref rgb);
                                     col = Color.FromArgb(rgb[1], rgb[2], rgb[3]);
                                     bm.SetPixel(x + 1, y, col);
