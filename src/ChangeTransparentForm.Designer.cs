@@ -44,7 +44,7 @@ namespace ShowImagYUV
 			this.m_TransparentTrackBar.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.m_TransparentTrackBar.Size = new System.Drawing.Size(254, 22);
 			this.m_TransparentTrackBar.TabIndex = 1;
-			this.m_TransparentTrackBar.TrackBarDiameter = 100;
+			this.m_TransparentTrackBar.TrackBarScale = 100;
 			this.m_TransparentTrackBar.Value = new decimal(new int[4] {100, 0, 0, 0});
 			this.m_TransparentTrackBar.ValueChanged += new ShowImagYUV.SettingTrackBar.ValueChangedEventHandler(this.TransparentTrackBar_ValueChanged);
 			// 

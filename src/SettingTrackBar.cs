@@ -10,18 +10,18 @@ namespace ShowImagYUV
 		/// 1.25 puts the bar at 125. Changing it rescales the range before Value, so the bar
 		/// position stays inside it.
 		/// </summary>
-		public int TrackBarDiameter
+		public int TrackBarScale
 		{
-			get { return m_TrackBarDiameter; }
+			get { return m_TrackBarScale; }
 			set
 			{
-				m_TrackBarDiameter = value;
+				m_TrackBarScale = value;
 				Maximum = m_NumericUpDown.Maximum;
 				Minimum = m_NumericUpDown.Minimum;
 				Value = m_NumericUpDown.Value;
 			}
 		}
-		private int m_TrackBarDiameter = 1;		// TrackBarが小数になるので
+		private int m_TrackBarScale = 1;		// TrackBarが小数になるので
 
 		public int DecimalPlaces
 		{
@@ -39,7 +39,7 @@ namespace ShowImagYUV
 			set
 			{
 				m_NumericUpDown.Maximum = value;
-				m_TrackBar.Maximum = ((int)(value * m_TrackBarDiameter));
+				m_TrackBar.Maximum = ((int)(value * m_TrackBarScale));
 			}
 		}
 		public decimal Minimum
@@ -48,7 +48,7 @@ namespace ShowImagYUV
 			set
 			{
 				m_NumericUpDown.Minimum = value;
-				m_TrackBar.Minimum = ((int)(value * m_TrackBarDiameter));
+				m_TrackBar.Minimum = ((int)(value * m_TrackBarScale));
 			}
 		}
 		public decimal Value
@@ -58,7 +58,7 @@ namespace ShowImagYUV
 			{
 				m_NumericUpDown.Value = value;
 				// The int cast truncates: 1.257 at scale 100 becomes 125.
-				m_TrackBar.Value = (int)(value * m_TrackBarDiameter);
+				m_TrackBar.Value = (int)(value * m_TrackBarScale);
 			}
 		}
 		public Orientation Orientation
@@ -89,11 +89,11 @@ namespace ShowImagYUV
 		{
 			// Setting the box fires NumericUpDown_ValueChanged, which re-sets the bar and raises
 			// ValueChanged. Slider moves therefore reach listeners the same way box edits do.
-			m_NumericUpDown.Value = ((decimal)m_TrackBar.Value) / m_TrackBarDiameter;
+			m_NumericUpDown.Value = ((decimal)m_TrackBar.Value) / m_TrackBarScale;
 		}
 		private void NumericUpDown_ValueChanged(object sender, System.EventArgs e)
 		{
-			m_TrackBar.Value = (int)(m_NumericUpDown.Value * m_TrackBarDiameter);
+			m_TrackBar.Value = (int)(m_NumericUpDown.Value * m_TrackBarScale);
 			if (ValueChanged != null) ValueChanged.Invoke(this, e);
 		}
 	}

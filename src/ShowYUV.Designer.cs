@@ -223,7 +223,7 @@ namespace ShowImagYUV
                 this.m_BrightTrackBar.Orientation = System.Windows.Forms.Orientation.Horizontal;
                 this.m_BrightTrackBar.Size = new System.Drawing.Size(175, 22);
                 this.m_BrightTrackBar.TabIndex = 16;
-                this.m_BrightTrackBar.TrackBarDiameter = 1;
+                this.m_BrightTrackBar.TrackBarScale = 1;
                 this.m_BrightTrackBar.Value = new decimal(new int[] {
             50,
             0,
@@ -299,7 +299,7 @@ namespace ShowImagYUV
                 this.m_HeightLabel.Name = "m_HeightLabel";
                 this.m_HeightLabel.Size = new System.Drawing.Size(38, 12);
                 this.m_HeightLabel.TabIndex = 3;
-                this.m_HeightLabel.Text = REGISTRY_SUBSIZE_HEIGHT_KEY;
+                this.m_HeightLabel.Text = "Height";
                 // 
                 // m_WidthLabel
                 // 
@@ -308,7 +308,7 @@ namespace ShowImagYUV
                 this.m_WidthLabel.Name = "m_WidthLabel";
                 this.m_WidthLabel.Size = new System.Drawing.Size(33, 12);
                 this.m_WidthLabel.TabIndex = 2;
-                this.m_WidthLabel.Text = REGISTRY_SUBSIZE_WIDTH_KEY;
+                this.m_WidthLabel.Text = "Width";
 
                 // 
                 // m_WidthNumericUpDown
@@ -713,7 +713,7 @@ namespace ShowImagYUV
                 this.label1.Name = "label1";
                 this.label1.Size = new System.Drawing.Size(38, 12);
                 this.label1.TabIndex = 7;
-                this.label1.Text = REGISTRY_SUBSIZE_HEIGHT_KEY;
+                this.label1.Text = "Height";
                 // 
                 // label2
                 // 
@@ -722,7 +722,7 @@ namespace ShowImagYUV
                 this.label2.Name = "label2";
                 this.label2.Size = new System.Drawing.Size(33, 12);
                 this.label2.TabIndex = 6;
-                this.label2.Text = REGISTRY_SUBSIZE_WIDTH_KEY;
+                this.label2.Text = "Width";
                 // 
                 // m_ZoomWidthNumericUpDown
                 // 

@@ -288,7 +288,7 @@ namespace ShowImagYUV
         {
             // Opens the parent key under HKCU writable; if that key does not already exist nothing
             // is saved, because only the levels below it are created.
-            RegistryKey rKey = Registry.CurrentUser.OpenSubKey(REGISTRY_LOCAL_MACHINE_KEY, true);
+            RegistryKey rKey = Registry.CurrentUser.OpenSubKey(REGISTRY_SOFTWARE_KEY, true);
         
             if(rKey != null)
             {
@@ -323,7 +323,7 @@ namespace ShowImagYUV
         private void GetCommandHisToRegistry()
         {
             // Read-only open; any missing level leaves every control unchanged.
-            RegistryKey rKey = Registry.CurrentUser.OpenSubKey(REGISTRY_LOCAL_MACHINE_KEY);
+            RegistryKey rKey = Registry.CurrentUser.OpenSubKey(REGISTRY_SOFTWARE_KEY);
         
             if(rKey != null)
             {

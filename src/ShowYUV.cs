@@ -16,7 +16,7 @@ namespace ShowImagYUV
     public partial class ShowYUV:Form
     {
 
-        public const string REGISTRY_LOCAL_MACHINE_KEY = @"Software";
+        public const string REGISTRY_SOFTWARE_KEY = @"Software";
         public const string REGISTRY_SUB_KEY = "APL_Setting";
         public const string REGISTRY_SUBSIZE_WIDTH_KEY = "Width";
         public const string REGISTRY_SUBSIZE_HEIGHT_KEY = "Height";
