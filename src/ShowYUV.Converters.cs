@@ -592,19 +592,19 @@ namespace ShowImagYUV
 						{
 							for (int i = 0; i < DataWidth / 64; i++)
 							{
-								// num/1024 is the index of the luma tile being read. igy is its column
-								// and igx its tile row. With width 128 there are 2 tiles per row, so
-								// num=2048 gives igy=0 and igx=1.
-								int igy = ((num/1024) % (DataWidth / 64));
-								int igx = ((num/1024) / (DataWidth / 64));
-								int igyy = igy;
-								int igxx = igx / 2;
+								// num/1024 is the index of the luma tile being read. igx is its column
+								// and igy its tile row. With width 128 there are 2 tiles per row, so
+								// num=2048 gives igx=0 and igy=1.
+								int igx = ((num/1024) % (DataWidth / 64));
+								int igy = ((num/1024) / (DataWidth / 64));
+								int igxx = igx;
+								int igyy = igy / 2;
 								// One chroma tile starts every 1024 bytes along a row. Each pair of
 								// luma tile rows shares DataWidth*16 chroma bytes.
-								numuv = igyy * 1024 + igxx * DataWidth * 16;
+								numuv = igxx * 1024 + igyy * DataWidth * 16;
 								// An odd luma tile row uses the second half of the shared chroma tile:
 								// its 8 chroma rows start 512 bytes in.
-								if ((igx % 2) == 1)
+								if ((igy % 2) == 1)
 									numuv = numuv + 512;
 								for (int jj = 0; jj < 16; jj++)
 								{

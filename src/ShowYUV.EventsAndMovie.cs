@@ -18,21 +18,20 @@ namespace ShowImagYUV
         //=================ShowYUV420
         void ConvertYUV420_Ribery420()
         {
-            SaveFileDialog m_SaveFileDialog = new SaveFileDialog();
-            if (m_SaveFileDialog.ShowDialog() == DialogResult.OK)
+            SaveFileDialog SaveDialog = new SaveFileDialog();
+            if (SaveDialog.ShowDialog() == DialogResult.OK)
             {
                 //開啟檔案
-                string m_FileName = m_FileNameextBox.Text;
                 byte[] y_Data, u_Data, v_Data, temp;
-                int m_Pic_Width = (int)m_WidthNumericUpDown.Value;
-                int m_Pic_Height = (int)m_HeightNumericUpDown.Value;
+                int Pic_width = (int)m_WidthNumericUpDown.Value;
+                int Pic_Height = (int)m_HeightNumericUpDown.Value;
 
-                if (GetYUVDataFromFile(m_FileNameextBox.Text, m_Pic_Width, m_Pic_Height, out y_Data, out u_Data, out v_Data, out temp))
+                if (GetYUVDataFromFile(m_FileNameextBox.Text, Pic_width, Pic_Height, out y_Data, out u_Data, out v_Data, out temp))
                 {
                     // The output file is created, replacing any existing one, only after the
                     // source data has been read.
                     string msg;
-                    using (FileStream fsPic = new FileStream(m_SaveFileDialog.FileName, System.IO.FileMode.Create))
+                    using (FileStream fsPic = new FileStream(SaveDialog.FileName, System.IO.FileMode.Create))
                     using (BinaryWriter swPic = new BinaryWriter(fsPic))
                     {
                         //處理原本的Data
@@ -42,34 +41,34 @@ namespace ShowImagYUV
                         // Math.Min(... % n, 1) term is 1 when that side is not a tile multiple and 0
                         // otherwise, adding one 16x64 tile. For 100x50 that is 5000 + 1024 + 1250 +
                         // 1024 = 8298.
-                        int Count_Total = m_Pic_Height * m_Pic_Width
-                    + Math.Min((m_Pic_Height % 16), 1) * Math.Min((m_Pic_Width % 64), 1) * 16 * 64
-                    + m_Pic_Height / 2 * (m_Pic_Width / 2)
-                    + Math.Min(((m_Pic_Height / 2 % 16)), 1) * Math.Min((m_Pic_Width / 2 % 32), 1) * 16 * 64;
+                        int Count_Total = Pic_Height * Pic_width
+                    + Math.Min((Pic_Height % 16), 1) * Math.Min((Pic_width % 64), 1) * 16 * 64
+                    + Pic_Height / 2 * (Pic_width / 2)
+                    + Math.Min(((Pic_Height / 2 % 16)), 1) * Math.Min((Pic_width / 2 % 32), 1) * 16 * 64;
                         // The planes read keep the width typed in as their row length.
-                        int Data_Width = m_Pic_Width;
+                        int Data_Width = Pic_width;
                         // Width is rounded up to a multiple of 64, the Y tile width, so each row of
                         // tiles is whole; 100 becomes 128.
-                        if (m_Pic_Width % 64 > 0)
+                        if (Pic_width % 64 > 0)
                         {
-                            m_Pic_Width = m_Pic_Width - m_Pic_Width % 64 + 64;
+                            Pic_width = Pic_width - Pic_width % 64 + 64;
                         }
                         // Height is rounded so that half of it is a multiple of 16, because the chroma
                         // planes are tiled 16 rows high at half height; 50 becomes 64 (half 25 rounds
                         // to 32), 1080 becomes 1088.
-                        if (m_Pic_Height / 2 % 16 > 0)
+                        if (Pic_Height / 2 % 16 > 0)
                         {
-                            m_Pic_Height = ((m_Pic_Height / 2) - (m_Pic_Height / 2) % 16 + 16) * 2;
+                            Pic_Height = ((Pic_Height / 2) - (Pic_Height / 2) % 16 + 16) * 2;
                         }
                         // Reports the padded size, not the size typed in.
                         msg = Resources.PictureSize +
-                            m_Pic_Width.ToString() + "X" +
-                            m_Pic_Height.ToString();
+                            Pic_width.ToString() + "X" +
+                            Pic_Height.ToString();
                         // The Y plane is written as 64x16 tiles, tile rows top to bottom and tiles
                         // left to right. Each tile is 16 rows of 64 bytes.
-                        for (int y = 0; y < m_Pic_Height; y += 16)
+                        for (int y = 0; y < Pic_Height; y += 16)
                         {
-                            for (int x = 0; x < m_Pic_Width; x += 64)
+                            for (int x = 0; x < Pic_width; x += 64)
                             {
                                 // pos uses the width read as the row stride.
                                 pos = y * Data_Width + x;
@@ -103,12 +102,12 @@ namespace ShowImagYUV
                         // 64 and half the padded height a multiple of 16, so 32x16 chroma tiles divide
                         // the halved plane exactly.
                         pos = 0;
-                        m_Pic_Height /= 2;
-                        m_Pic_Width /= 2;
+                        Pic_Height /= 2;
+                        Pic_width /= 2;
                         Data_Width /= 2;
-                        for (int y = 0; y < m_Pic_Height; y += 16)
+                        for (int y = 0; y < Pic_Height; y += 16)
                         {
-                            for (int x = 0; x < m_Pic_Width; x += 32)
+                            for (int x = 0; x < Pic_width; x += 32)
                             {
                                 pos = y * Data_Width + x;
                                 for (int y_1 = 0; y_1 < 16; y_1++)
@@ -204,8 +203,8 @@ namespace ShowImagYUV
             if (m_PictureBox.Image != null)
             {
 
-                HistogramForm m_HistogramForm = new HistogramForm((Bitmap)m_PictureBox.Image, m_RHistogram, m_GHistogram, m_BHistogram);
-                m_HistogramForm.ShowDialog();
+                HistogramForm HisForm = new HistogramForm((Bitmap)m_PictureBox.Image, m_RHistogram, m_GHistogram, m_BHistogram);
+                HisForm.ShowDialog();
 
             }
         }
@@ -238,9 +237,9 @@ namespace ShowImagYUV
                     {
                         // Order is image width, image height, pixel X, pixel Y.
                         uint[] size = { (uint)m_PictureBox.Image.Width, (uint)m_PictureBox.Image.Height, (uint)p.X, (uint)p.Y };
-                        Color m_PixelColor = ((Bitmap)m_PictureBox.Image).GetPixel(p.X, p.Y);
-                        EditForm m_EditForm = new EditForm(size, m_PixelColor, m_PictureBox);
-                        m_EditForm.ShowDialog();
+                        Color PixelColor = ((Bitmap)m_PictureBox.Image).GetPixel(p.X, p.Y);
+                        EditForm EditPixelForm = new EditForm(size, PixelColor, m_PictureBox);
+                        EditPixelForm.ShowDialog();
                     }
                 }
 
@@ -375,10 +374,10 @@ namespace ShowImagYUV
 
         private void button_Click_LinkFileTo1File(object sender, EventArgs e)
         {
-            LinkFileForm m_LinkForm = new LinkFileForm();
-            if (m_LinkForm.ShowDialog() == DialogResult.OK)
+            LinkFileForm LinkForm = new LinkFileForm();
+            if (LinkForm.ShowDialog() == DialogResult.OK)
             {
-                m_FileNameextBox.Text = m_LinkForm.m_LinkFileName;
+                m_FileNameextBox.Text = LinkForm.m_LinkFileName;
             }
         }
 
@@ -407,8 +406,8 @@ namespace ShowImagYUV
                 switch ((eYUVFomat)m_YUVFormatComboBox.SelectedIndex)
                 {
                     case eYUVFomat.eYUVFomat420Plane:
-                        #region "eYCbCrANYx444PlanePacket8Bit:"
-                        byte[] RGBData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
+                        #region "eYUVFomat420Plane:"
+                        byte[] AttrData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
                         if (File.Exists(YuvFileName))
                         {
                             //---------read Data
@@ -435,7 +434,7 @@ namespace ShowImagYUV
                                     byte[] y_Data = _BrRead.ReadBytes(y_size);
                                     byte[] u_Data = _BrRead.ReadBytes(C_size);
                                     byte[] v_Data = _BrRead.ReadBytes(C_size);
-                                    m_PictureBox.Image = ShowYUV_Icon(y_Data, u_Data, v_Data, RGBData, Pic_width, Pic_Height, 2, false);
+                                    m_PictureBox.Image = ShowYUV_Icon(y_Data, u_Data, v_Data, AttrData, Pic_width, Pic_Height, 2, false);
                                     m_ProgressBar.Value = fcount * 100 / MovieCount;
                                     if (!m_StopShowMovie.Visible)
                                     {
@@ -495,22 +494,22 @@ namespace ShowImagYUV
                 long FileLengthNumber = fileInfo.Length;
                 //讀取檔案
                 int oneFrame_size;
-                uint[] RGBData_pass;
-                uint[] RGBData_1 = new uint[Pic_width * Pic_Height];
+                uint[] YData_pass;
+                uint[] YData_1 = new uint[Pic_width * Pic_Height];
                 uint[] u_Data_1, u_Data_pass;
                 uint[] v_Data_1, v_Data_pass;
-                uint[] RGBData_2 = new uint[Pic_width * Pic_Height];
+                uint[] YData_2 = new uint[Pic_width * Pic_Height];
                 uint[] u_Data_2;
                 uint[] v_Data_2;
-                int Up_width;
+                int Up_height;
                 // For 4:2:0 formats chroma is half height as well as half width. The chroma byte
-                // count is halved and Up_width 2 is passed to ShowYUV_Icon. Other formats keep
-                // full-height chroma with Up_width 1.
+                // count is halved and Up_height 2 is passed to ShowYUV_Icon. Other formats keep
+                // full-height chroma with Up_height 1.
                 if ((eYUVFomat)m_YUVFormatComboBox.SelectedIndex == eYUVFomat.eYCbCr420PlanePacket10Bit ||
                     (eYUVFomat)m_YUVFormatComboBox.SelectedIndex == eYUVFomat.eYCbCr420PlanePacket10BitPack)
                 {
                     C_size /= 2;
-                    Up_width = 2;
+                    Up_height = 2;
                     u_Data_1 = new uint[Pic_width / 2 * Pic_Height / 2];
                     v_Data_1 = new uint[Pic_width / 2 * Pic_Height / 2];
                     u_Data_2 = new uint[Pic_width / 2 * Pic_Height / 2];
@@ -519,7 +518,7 @@ namespace ShowImagYUV
                 }
                 else
                 {
-                    Up_width = 1;
+                    Up_height = 1;
                     u_Data_1 = new uint[Pic_width / 2 * Pic_Height];
                     v_Data_1 = new uint[Pic_width / 2 * Pic_Height];
                     u_Data_2 = new uint[Pic_width / 2 * Pic_Height];
@@ -531,9 +530,9 @@ namespace ShowImagYUV
                 {
                     // Raw byte counts are held in uints of four bytes each, so y_size / 4 entries.
                     uint[] y_Data_10 = new uint[y_size / 4];
-                    uint[] u_Data_10 = new uint[C_size / 4];
+                    uint[] u_vData_10 = new uint[C_size / 4];
 
-                    byte[] RGBData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
+                    byte[] AttrData = Enumerable.ToArray(Enumerable.Repeat((byte)0xff, Pic_width * Pic_Height));
 
                     oneFrame_size = y_size + C_size;
                     // Only whole frames are counted; a trailing partial frame is ignored.
@@ -542,8 +541,8 @@ namespace ShowImagYUV
                     DataRead ReadYccData = new DataRead(_BrRead);
                     ReadYccData.DataFormat = (eYUVFomat)m_YUVFormatComboBox.SelectedIndex;
                     ReadYccData.y_Data = y_Data_10;
-                    ReadYccData.u_vData = u_Data_10;
-                    ReadYccData.Y_Data = RGBData_2;
+                    ReadYccData.u_vData = u_vData_10;
+                    ReadYccData.Y_Data = YData_2;
                     ReadYccData.U_Data = u_Data_2;
                     ReadYccData.V_Data = v_Data_2;
 
@@ -575,10 +574,10 @@ namespace ShowImagYUV
                         switch (fcount % 2)
                         {
                             case 0:
-                                ReadYccData.Y_Data = RGBData_1; ReadYccData.U_Data = u_Data_1; ReadYccData.V_Data = v_Data_1;
+                                ReadYccData.Y_Data = YData_1; ReadYccData.U_Data = u_Data_1; ReadYccData.V_Data = v_Data_1;
                                 break;
                             case 1:
-                                ReadYccData.Y_Data = RGBData_2; ReadYccData.U_Data = u_Data_2; ReadYccData.V_Data = v_Data_2;
+                                ReadYccData.Y_Data = YData_2; ReadYccData.U_Data = u_Data_2; ReadYccData.V_Data = v_Data_2;
                                 break;
 
                         }
@@ -589,10 +588,10 @@ namespace ShowImagYUV
                         switch ((fcount % 2))
                         {
                             case 1:
-                                RGBData_pass = RGBData_1; u_Data_pass = u_Data_1; v_Data_pass = v_Data_1;
+                                YData_pass = YData_1; u_Data_pass = u_Data_1; v_Data_pass = v_Data_1;
                                 break;
                             default:
-                                RGBData_pass = RGBData_2; u_Data_pass = u_Data_2; v_Data_pass = v_Data_2;
+                                YData_pass = YData_2; u_Data_pass = u_Data_2; v_Data_pass = v_Data_2;
                                 break;
                         }
                         // No read is started after the last frame, since the file holds no more whole
@@ -607,7 +606,7 @@ namespace ShowImagYUV
                             });
                         }
 
-                        m_PictureBox.Image = ShowYUV_Icon(RGBData_pass, u_Data_pass, v_Data_pass, RGBData, Pic_width, Pic_Height, Up_width, false);
+                        m_PictureBox.Image = ShowYUV_Icon(YData_pass, u_Data_pass, v_Data_pass, AttrData, Pic_width, Pic_Height, Up_height, false);
                         // Stays below 100 inside the loop, since fcount only reaches MovieCount - 1.
                         m_ProgressBar.Value = 100 * fcount / (MovieCount);
                         if (!m_StopShowMovie.Visible)

@@ -283,7 +283,7 @@ namespace ShowImagYUV
         private void ConvertFormat(string OrgFileName, string DesFileName,eEndiaFormat EndiaFormat, bool IsConvertToBig)
         {
             using (FileStream TmpFile_Dst = new FileStream(DesFileName, FileMode.Create))
-            using (BinaryWriter Dst_Output_Txt = new BinaryWriter(TmpFile_Dst))
+            using (BinaryWriter Dst_Output = new BinaryWriter(TmpFile_Dst))
             using (FileStream TmpFile = new FileStream(OrgFileName, FileMode.Open))
             using (BinaryReader ReadFile = new BinaryReader(TmpFile))
             {
@@ -299,7 +299,7 @@ namespace ShowImagYUV
                             {
                                 UInt32 tmp32 = ReadFile.ReadUInt32();
                                 tmp32 = (UInt32)IPAddress.HostToNetworkOrder((Int32)tmp32);
-                                Dst_Output_Txt.Write(tmp32);
+                                Dst_Output.Write(tmp32);
                             }
                             break;
                         case eEndiaFormat.eEndiaFormatUshort:
@@ -308,7 +308,7 @@ namespace ShowImagYUV
                             {
                                 UInt16 tmp16 = ReadFile.ReadUInt16();
                                 tmp16 = (UInt16)IPAddress.HostToNetworkOrder((Int16)tmp16);
-                                Dst_Output_Txt.Write(tmp16);
+                                Dst_Output.Write(tmp16);
                             }
                             break;
                         case eEndiaFormat.eEndiaFormat10Bit:
@@ -350,7 +350,7 @@ namespace ShowImagYUV
                                 pic_width = ReadChunckValue;
                             // Padding bytes at the end of each row. They are read and dropped, not
                             // written. Example: a 160-byte stride with 150 payload bytes gives 10.
-                            int rimeBitmap = pic_width - ReadChunckValue;
+                            int RowPadding = pic_width - ReadChunckValue;
                             byte[] buffer_src_uint8 = new byte[3 * 2];
                             int header_cnt = 0;
 
@@ -368,15 +368,15 @@ namespace ShowImagYUV
                                 else
                                 {
                                     header_cnt = 0;
-                                    if (rimeBitmap > 0)
+                                    if (RowPadding > 0)
                                     {
-                                        temp_byte = ReadFile.ReadBytes(rimeBitmap);
+                                        temp_byte = ReadFile.ReadBytes(RowPadding);
                                     }
 
                                     // Subtracting 3 undoes the loop's own step for the iteration that
-                                    // read no triple. Adding rimeBitmap accounts for the skipped
+                                    // read no triple. Adding RowPadding accounts for the skipped
                                     // padding. This keeps kkk equal to the bytes consumed.
-                                    kkk = kkk - 3 + rimeBitmap;
+                                    kkk = kkk - 3 + RowPadding;
                                     continue;
                                 }
 
@@ -394,7 +394,7 @@ namespace ShowImagYUV
                                 temp_byte[1] = (byte)(buffer_src_uint8[1] << 4 | buffer_src_uint8[4]);
                                 temp_byte[2] = (byte)(buffer_src_uint8[5] << 4 | buffer_src_uint8[2]);
 
-                                Dst_Output_Txt.Write(temp_byte);
+                                Dst_Output.Write(temp_byte);
                             }
 
 
@@ -417,7 +417,7 @@ namespace ShowImagYUV
                             {
                                 UInt32 tmp32 = ReadFile.ReadUInt32();
                                 tmp32 = (UInt32)IPAddress.NetworkToHostOrder((Int32)tmp32);
-                                Dst_Output_Txt.Write(tmp32);
+                                Dst_Output.Write(tmp32);
                             }
 
                             break;
@@ -426,7 +426,7 @@ namespace ShowImagYUV
                             {
                                 UInt16 tmp16 = ReadFile.ReadUInt16();
                                 tmp16 = (UInt16)IPAddress.NetworkToHostOrder((Int16)tmp16);
-                                Dst_Output_Txt.Write(tmp16);
+                                Dst_Output.Write(tmp16);
                             }
 
 
@@ -450,7 +450,7 @@ namespace ShowImagYUV
                                 temp_byte[0] = (byte)(buffer_src_uint8[1] << 4 | buffer_src_uint8[2]);
                                 temp_byte[1] = (byte)(buffer_src_uint8[5] << 4 | buffer_src_uint8[0]);
                                 temp_byte[2] = (byte)(buffer_src_uint8[3] << 4 | buffer_src_uint8[4]);
-                                Dst_Output_Txt.Write(temp_byte);
+                                Dst_Output.Write(temp_byte);
                             }
                             break;
 
@@ -492,12 +492,12 @@ namespace ShowImagYUV
                         // The whole file is read at once. A file shorter than width*height bytes
                         // causes an index error, which is reported by the catch below.
                         byte[] Total_data = ReadFile.ReadBytes((int)FileLength);
-                        int[,] raw = new int[pic_width, pic_height];
-                        int[,] raw2 = new int[pic_width, pic_height];
-                        int[,] raw3 = new int[pic_width, pic_height];
-                        int Chunk_Value = 0;
-                        int Chunk_Value_Interlance = (pic_width * 8) / 8;
-                        int Chunk_Value_Interlance_New = 2;
+                        int[,] raw_R = new int[pic_width, pic_height];
+                        int[,] raw_B = new int[pic_width, pic_height];
+                        int[,] raw_G = new int[pic_width, pic_height];
+                        int Row_Offset = 0;
+                        int Row_Stride = (pic_width * 8) / 8;
+                        int Pair_Size = 2;
                         int j, i, k;
                         for (j = 0; j < pic_height; j++)
                         {
@@ -507,11 +507,11 @@ namespace ShowImagYUV
                                 for (k = 0; k < pic_width; k += 2)
                                 {
 
-                                    // Even rows: the even column goes to raw (red) and the odd column
-                                    // goes to raw3 (green). Cells not written stay 0, and GetAllRGB
+                                    // Even rows: the even column goes to raw_R (red) and the odd column
+                                    // goes to raw_G (green). Cells not written stay 0, and GetAllRGB
                                     // only reads each colour where it was stored.
-                                    raw[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)];
-                                    raw3[k + 1, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
+                                    raw_R[k, j] = Total_data[Row_Offset + (i * Pair_Size)];
+                                    raw_G[k + 1, j] = Total_data[Row_Offset + (i * Pair_Size) + 1];
                                     i++;
                                 }
 
@@ -522,16 +522,16 @@ namespace ShowImagYUV
                                 for (k = 0; k < pic_width; k += 2)
                                 {
 
-                                    // Odd rows: the even column goes to raw3 (green) and the odd
-                                    // column goes to raw2 (blue).
-                                    raw3[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)];
-                                    raw2[k + 1, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
+                                    // Odd rows: the even column goes to raw_G (green) and the odd
+                                    // column goes to raw_B (blue).
+                                    raw_G[k, j] = Total_data[Row_Offset + (i * Pair_Size)];
+                                    raw_B[k + 1, j] = Total_data[Row_Offset + (i * Pair_Size) + 1];
                                     i++;
                                 }
 
                             }
 
-                            Chunk_Value += Chunk_Value_Interlance;
+                            Row_Offset += Row_Stride;
 
                         }
 
@@ -542,7 +542,7 @@ namespace ShowImagYUV
                         // The arguments are ordered red, green, blue. A bar value of 10 gives MaxValue
                         // 255, which means no gain. Higher bar values brighten, and a value of 0 would
                         // divide by zero.
-                        GetAllRGB(raw,raw3,raw2, myBitmap, 255 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
+                        GetAllRGB(raw_R,raw_G,raw_B, myBitmap, 255 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
                         UsedStep += 1;
                         m_ProgressBar.Value = UsedStep * 100 / TotalStep;
                         m_PictureBox.Image = m_orignalImage = myBitmap;
@@ -595,7 +595,6 @@ namespace ShowImagYUV
                     }
                     FileInfo MyFileInfo = new FileInfo(filePath);
                     long FileLength = MyFileInfo.Length;
-                    int BitPreData = 4 * raw_bit / 8;
                     int pic_width = (int)this.m_WidthNumericUpDown.Value;
                     int pic_height = (int)this.m_HeightNumericUpDown.Value;
                     using (FileStream TmpFile = new FileStream(filePath, FileMode.Open))
@@ -609,12 +608,12 @@ namespace ShowImagYUV
                         else
                             myBitmap = new Bitmap(pic_width, pic_height);
                         byte[] Total_data = ReadFile.ReadBytes((int)FileLength);
-                        int[,] raw = new int[pic_width, pic_height];
-                        int[,] raw2 = new int[pic_width, pic_height];
-                        int[,] raw3 = new int[pic_width, pic_height];
-                        int Chunk_Value = 0;
-                        int Chunk_Value_Interlance = (pic_width * raw_bit) / 8;
-                        int Chunk_Value_Interlance_New = 3;
+                        int[,] raw_R = new int[pic_width, pic_height];
+                        int[,] raw_B = new int[pic_width, pic_height];
+                        int[,] raw_G = new int[pic_width, pic_height];
+                        int Row_Offset = 0;
+                        int Row_Stride = (pic_width * raw_bit) / 8;
+                        int Pair_Size = 3;
                         int j, i, k;
                         for (j = 0; j < pic_height; j++)
                         {
@@ -628,8 +627,8 @@ namespace ShowImagYUV
                                     // middle byte. Second sample = the low nibble of the middle byte,
                                     // then the whole third byte. Example: 0xAB 0xCD 0xEF gives 0xABC
                                     // and 0xDEF.
-                                    raw[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)] << 4 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] >> 4;
-                                    raw3[k + 1, j] = (Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] & 0x0F) << 8 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 2];
+                                    raw_R[k, j] = Total_data[Row_Offset + (i * Pair_Size)] << 4 | Total_data[Row_Offset + (i * Pair_Size) + 1] >> 4;
+                                    raw_G[k + 1, j] = (Total_data[Row_Offset + (i * Pair_Size) + 1] & 0x0F) << 8 | Total_data[Row_Offset + (i * Pair_Size) + 2];
                                     i++;
                                 }
 
@@ -640,14 +639,14 @@ namespace ShowImagYUV
                                 for (k = 0; k < pic_width; k += 2)
                                 {
 
-                                    raw3[k, j] = Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New)] << 4 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] >> 4;
-                                    raw2[k + 1, j] = (Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1] & 0x0F) << 8 | Total_data[Chunk_Value + (i * Chunk_Value_Interlance_New) + 2];
+                                    raw_G[k, j] = Total_data[Row_Offset + (i * Pair_Size)] << 4 | Total_data[Row_Offset + (i * Pair_Size) + 1] >> 4;
+                                    raw_B[k + 1, j] = (Total_data[Row_Offset + (i * Pair_Size) + 1] & 0x0F) << 8 | Total_data[Row_Offset + (i * Pair_Size) + 2];
                                     i++;
                                 }
 
                             }
 
-                            Chunk_Value += Chunk_Value_Interlance;
+                            Row_Offset += Row_Stride;
 
                         }
                         UsedStep += 1;
@@ -655,7 +654,7 @@ namespace ShowImagYUV
                         m_ProgressBar.Update();
                         m_ProgressBar.Refresh();
                         // Full scale for 12 bits is 4095. With the bar at 10 it maps to 255.
-                        GetAllRGB(raw, raw3, raw2, myBitmap, 4095 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
+                        GetAllRGB(raw_R, raw_G, raw_B, myBitmap, 4095 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
                         UsedStep += 1;
                         m_ProgressBar.Value = UsedStep * 100 / TotalStep;
                         m_PictureBox.Image = m_orignalImage = myBitmap;
@@ -721,13 +720,13 @@ namespace ShowImagYUV
                     // though drawing continues regardless.
                     Status = DataRead.GetYccFromPlanePacket10BitPack(Original_data, UV_out, Y_out, ref UV_420out, ref V_420out);
 
-                    int[,] raw = new int[Raw10_Psize, Raw10_Height];
-                    int[,] raw2 = new int[Raw10_Psize, Raw10_Height];
-                    int[,] raw3 = new int[Raw10_Psize, Raw10_Height];
+                    int[,] raw_R = new int[Raw10_Psize, Raw10_Height];
+                    int[,] raw_B = new int[Raw10_Psize, Raw10_Height];
+                    int[,] raw_G = new int[Raw10_Psize, Raw10_Height];
 
-                    int Chunk_Value = 0;
-                    int Chunk_Value_Interlance = (Raw10_Psize * 8) / 8;
-                    int Chunk_Value_Interlance_New = 2;
+                    int Row_Offset = 0;
+                    int Row_Stride = (Raw10_Psize * 8) / 8;
+                    int Pair_Size = 2;
 
                     int j, i, k;
 
@@ -756,8 +755,8 @@ namespace ShowImagYUV
                                 {
                                     // The same red, green and blue placement as the 8-bit path,
                                     // but the samples are taken from the unpacked buffer.
-                                    raw[k, j] = (int)Y_out[Chunk_Value + (i * Chunk_Value_Interlance_New)];
-                                    raw3[k + 1, j] = (int)Y_out[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
+                                    raw_R[k, j] = (int)Y_out[Row_Offset + (i * Pair_Size)];
+                                    raw_G[k + 1, j] = (int)Y_out[Row_Offset + (i * Pair_Size) + 1];
                                     i++;
                                 }
 
@@ -767,14 +766,14 @@ namespace ShowImagYUV
                                 i = 0;
                                 for (k = 0; k < Raw10_Psize; k += 2)
                                 {
-                                    raw3[k, j] = (int)Y_out[Chunk_Value + (i * Chunk_Value_Interlance_New)];
-                                    raw2[k + 1, j] = (int)Y_out[Chunk_Value + (i * Chunk_Value_Interlance_New) + 1];
+                                    raw_G[k, j] = (int)Y_out[Row_Offset + (i * Pair_Size)];
+                                    raw_B[k + 1, j] = (int)Y_out[Row_Offset + (i * Pair_Size) + 1];
                                     i++;
                                 }
 
                             }
 
-                            Chunk_Value += Chunk_Value_Interlance;
+                            Row_Offset += Row_Stride;
                             // Counts pixels done, so the bar reaches 100 after the last row.
                             Percent += Raw10_Psize;
                             m_ProgressBar.Value = (int)((long)Percent * 100 / calcStepY);
@@ -784,7 +783,7 @@ namespace ShowImagYUV
                         m_ProgressBar.Refresh();
 
                         // Full scale for 10 bits is 1023.
-                        GetAllRGB(raw, raw3, raw2, myBitmap, 1023 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
+                        GetAllRGB(raw_R, raw_G, raw_B, myBitmap, 1023 * 10 / ((ushort)(this.m_BrightTrackBar.Value)));
                         m_ProgressBar.Value = 100;
                         m_PictureBox.Image = m_orignalImage = myBitmap;
                     }

@@ -735,9 +735,9 @@ namespace ShowImagYUV
                         }
                         byte[] PixelData = br.ReadBytes((int)FrameLen);
 
-                        int[,] Hdata = new int[Width, Height];
-                        int[,] Ldata1 = new int[Width, Height];
-                        int[,] Ldata2 = new int[Width, Height];
+                        int[,] raw_R = new int[Width, Height];
+                        int[,] raw_G = new int[Width, Height];
+                        int[,] raw_B = new int[Width, Height];
 
                         int index = 0;
 
@@ -750,23 +750,23 @@ namespace ShowImagYUV
                         for (y = 0; y < Height; y++)
                         {
                             // Each pixel pair takes 4 bytes, big-endian. On even rows the left sample
-                            // goes to Hdata and the right to Ldata1. On odd rows the left goes to
-                            // Ldata1 and the right to Ldata2. Only the cell matching the parity is
+                            // goes to raw_R and the right to raw_G. On odd rows the left goes to
+                            // raw_G and the right to raw_B. Only the cell matching the parity is
                             // filled, and the rest stay 0.
                             if ((y % 2) == 0)
                             {
                                 for (x = 0; x < Width; x += 2)
                                 {
-                                    Hdata[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1] );
-                                    Ldata1[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
+                                    raw_R[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1] );
+                                    raw_G[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
                                 }
                             }
                             else
                             {
                                 for (x = 0; x < Width; x += 2)
                                 {
-                                    Ldata1[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1]);
-                                    Ldata2[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
+                                    raw_G[x, y] = (PixelData[index + x / 2 * PackedRawWidth] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 1]);
+                                    raw_B[x + 1, y] = (PixelData[index + (x / 2 * PackedRawWidth + 2)] << 8) | (PixelData[index + x / 2 * PackedRawWidth + 3]);
                                 }
                             }
                             index += w;
@@ -779,7 +779,7 @@ namespace ShowImagYUV
                         // 40950 divided by the brightness track bar gives the value passed on; a track
                         // bar at 10 gives 4095. A track bar value of 0 makes this throw
                         // DivideByZeroException.
-                        GetAllRGB(Hdata, Ldata1, Ldata2, bPicture, 40950 / (int)m_BrightTrackBar.Value);
+                        GetAllRGB(raw_R, raw_G, raw_B, bPicture, 40950 / (int)m_BrightTrackBar.Value);
                         m_ProgressBar.Value = 100;
                         // The decoded picture is also kept as the unmodified original.
                         m_orignalImage = m_PictureBox.Image = bPicture;

@@ -833,10 +833,8 @@ namespace ShowImagYUV
                         BinaryReader r = new BinaryReader(fs);
 
                         byte[] buf_y = r.ReadBytes(iPixel);
-                        // The first chroma plane read lands in buf_cr and is later copied into
-                        // CbData. The second lands in buf_cb and is copied into CrData.
-                        byte[] buf_cr = r.ReadBytes(iChroma);
                         byte[] buf_cb = r.ReadBytes(iChroma);
+                        byte[] buf_cr = r.ReadBytes(iChroma);
                         r.Close();
                         fs.Close();
 
@@ -866,16 +864,16 @@ namespace ShowImagYUV
                                     {
                                         YData[i / 2] = buf_y[i];
                                     }
-                                    for (int i = 0; i < buf_cr.Length; i += 2)
+                                    for (int i = 0; i < buf_cb.Length; i += 2)
                                     {
-                                        CbData[i / 2] = buf_cr[i];
+                                        CbData[i / 2] = buf_cb[i];
                                     }
-                                    // Looping on buf_cr.Length assumes both chroma buffers came
+                                    // Looping on buf_cb.Length assumes both chroma buffers came
                                     // back the same length. That holds when the file passed the
                                     // size check.
-                                    for (int i = 0; i < buf_cr.Length; i += 2)
+                                    for (int i = 0; i < buf_cb.Length; i += 2)
                                     {
-                                        CrData[i / 2] = buf_cb[i];
+                                        CrData[i / 2] = buf_cr[i];
                                     }
                                     break;
 
@@ -898,19 +896,19 @@ namespace ShowImagYUV
                                         j += 1;
                                     }
                                     j = 0;
-                                    for (int i = 0; i < buf_cr.Length; i += 3)
+                                    for (int i = 0; i < buf_cb.Length; i += 3)
                                     {
-                                        CbData[j] = buf_cr[i];
+                                        CbData[j] = buf_cb[i];
                                         j += 1;
-                                        CbData[j] = (byte)((buf_cr[i + 1] & 0x0F) << 4 | buf_cr[i + 2] >> 4);
+                                        CbData[j] = (byte)((buf_cb[i + 1] & 0x0F) << 4 | buf_cb[i + 2] >> 4);
                                         j += 1;
                                     }
                                     j = 0;
-                                    for (int i = 0; i < buf_cr.Length; i += 3)
+                                    for (int i = 0; i < buf_cb.Length; i += 3)
                                     {
-                                        CrData[j] = buf_cb[i];
+                                        CrData[j] = buf_cr[i];
                                         j += 1;
-                                        CrData[j] = (byte)((buf_cb[i + 1] & 0x0F) << 4 | buf_cb[i + 2] >> 4);
+                                        CrData[j] = (byte)((buf_cr[i + 1] & 0x0F) << 4 | buf_cr[i + 2] >> 4);
                                         j += 1;
                                     }
                                     break;
