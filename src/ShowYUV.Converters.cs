@@ -47,7 +47,7 @@ namespace ShowImagYUV
 				// Index 0 means little endian. The big-endian bytes then go to a temp file first,
 				// and ConvertFormat rewrites them into DesFileName. Any other index writes
 				// straight to the destination.
-				if ( m_ConvertEdianFormatdropDownComboBox.SelectedIndex == 0 )	//	Little
+				if ( m_ConvertEdianFormatdropDownComboBox.SelectedIndex == (int)eEdian.eEdianLittle )	//	Little
 				{
 					DesTempFileName	= System.IO.Path.GetTempFileName();
 				}
@@ -87,7 +87,7 @@ namespace ShowImagYUV
 
 				// The writer and stream must be closed before this point so the temp file is
 				// complete when ConvertFormat reads it.
-				if ( m_ConvertEdianFormatdropDownComboBox.SelectedIndex == 0 )	//	Little
+				if ( m_ConvertEdianFormatdropDownComboBox.SelectedIndex == (int)eEdian.eEdianLittle )	//	Little
 				{
 					ConvertFormat(DesTempFileName, DesFileName, EndiaFormat, false);
 				}

@@ -356,11 +356,11 @@ namespace ShowImagYUV
                     // list. Any other index saves nothing.
                     switch (m_SaveFileDialog.FilterIndex)
                     {
-                        case 1: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Png); break;
-                        case 2: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg); break;
-                        case 3: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Bmp); break;
-                        case 4: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Gif); break;
-                        case 5: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Tiff); break;
+                        case (int)eFileType.ePngFile: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Png); break;
+                        case (int)eFileType.eJpegFile: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg); break;
+                        case (int)eFileType.eBitmapFile: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Bmp); break;
+                        case (int)eFileType.eGifFile: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Gif); break;
+                        case (int)eFileType.eTiffFile: m_PictureBox.Image.Save(m_SaveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Tiff); break;
                     }
                 }
             }

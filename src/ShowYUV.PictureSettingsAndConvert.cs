@@ -420,19 +420,19 @@ namespace ShowImagYUV
                     // dialog's filter string; any other index saves nothing.
                     switch (m_SaveFileDialog.FilterIndex)
                     {
-                        case 1: //PNG
+                        case (int)eFileType.ePngFile:
                             m_orignalImage.Save(m_SaveFileDialog.FileName, ImageFormat.Png);
                             break;
-                        case 2:
+                        case (int)eFileType.eJpegFile:
                             m_orignalImage.Save(m_SaveFileDialog.FileName, ImageFormat.Jpeg);
                             break;
-                        case 3:
+                        case (int)eFileType.eBitmapFile:
                             m_orignalImage.Save(m_SaveFileDialog.FileName, ImageFormat.Bmp);
                             break;
-                        case 4:
+                        case (int)eFileType.eGifFile:
                             m_orignalImage.Save(m_SaveFileDialog.FileName, ImageFormat.Gif);
                             break;
-                        case 5:
+                        case (int)eFileType.eTiffFile:
                             m_orignalImage.Save(m_SaveFileDialog.FileName, ImageFormat.Tiff);
                             break;
                     }
@@ -448,7 +448,7 @@ namespace ShowImagYUV
             {
                 switch (m_BackColorComboBox.SelectedIndex)
                 {
-                    case 0:
+                    case (int)eBackColorComboBoxSelectedIndex.eBackImage:
                         {
                             OpenFileDialog ImageOpen = new OpenFileDialog();
                             if (ImageOpen.ShowDialog() == DialogResult.OK)
@@ -468,7 +468,7 @@ namespace ShowImagYUV
                             }
                         }
                         break;
-                    case 1:
+                    case (int)eBackColorComboBoxSelectedIndex.eBackColor:
                         {
                             // The colour dialog starts from the picture box colour, which is set
                             // to Transparent at load, rather than the background box colour.

@@ -579,7 +579,7 @@ namespace ShowImagYUV
                     // Endian choice 0 converts the file into a temporary file first. The
                     // eEndiaFormat12Bit format falls to the nibble-reordering default case of
                     // ConvertFormat. The decode then reads that temporary file.
-                    if (this.m_ShowEndianDropDownComboBox.SelectedIndex == 0)
+                    if (this.m_ShowEndianDropDownComboBox.SelectedIndex == (int)eEdian.eEdianLittle)
                     {
 
                         string DesFileName = Path.GetTempFileName();

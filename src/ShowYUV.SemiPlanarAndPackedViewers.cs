@@ -171,15 +171,15 @@ namespace ShowImagYUV
                     // set to 128 (1 keeps Y, 2 keeps Cb, 3 keeps Cr).
                     switch(showtype)
                     {
-                        case 1:
+                        case (int)eShowType.eYonly:
                             _YUV[2] = 128;
                             _YUV[3] = 128;
                             break;
-                        case 2:
+                        case (int)eShowType.eUonly:
                             _YUV[1] = 128;
                             _YUV[3] = 128;
                             break;
-                        case 3:
+                        case (int)eShowType.eVonly:
                             _YUV[1] = 128;
                             _YUV[2] = 128;
                             break;
@@ -703,7 +703,7 @@ namespace ShowImagYUV
                     // When the first endian option is selected, the file is first byte-swapped
                     // into a temp file. That adds one step to the progress count (Total 3 instead
                     // of 2).
-                    if (m_ShowEndianDropDownComboBox.SelectedIndex == 0)
+                    if (m_ShowEndianDropDownComboBox.SelectedIndex == (int)eEdian.eEdianLittle)
                     {
                         FileName = Path.GetTempFileName();
                         ConvertFormat(m_FileNameextBox.Text, FileName, eEndiaFormat.eEndiaFormatUshort, true);

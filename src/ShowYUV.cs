@@ -817,7 +817,7 @@ namespace ShowImagYUV
                     }
                     // Selection 0 routes reading through a converted temporary file. The size
                     // check below still uses the length of the original file.
-                    if (m_ShowEndianDropDownComboBox.SelectedIndex == 0)
+                    if (m_ShowEndianDropDownComboBox.SelectedIndex == (int)eEdian.eEdianLittle)
                     {
                         strFileName = Path.GetTempFileName();
                         ConvertFormat(m_FileNameextBox.Text, strFileName, iEndian, true);
@@ -977,7 +977,7 @@ namespace ShowImagYUV
 
                 // Selection 0 first writes an endian-converted temporary copy, and the data is
                 // read from that copy instead of the chosen file.
-                if (m_ShowEndianDropDownComboBox.SelectedIndex == 0)
+                if (m_ShowEndianDropDownComboBox.SelectedIndex == (int)eEdian.eEdianLittle)
                 {
                     strFileName = Path.GetTempFileName();
                     ConvertFormat(m_FileNameextBox.Text, strFileName, iEndian, true);
