@@ -25,7 +25,7 @@ namespace ShowImagYUV
             eEditPositionInforEnd
         };
         
-        public EditForm(uint[] EditPosition, Color FillData, PictureBox parentForm)
+        public EditForm(uint[] EditPosition, Color FillData, PictureBox ParentPictureBox)
         {
             InitializeComponent();
             // Each Maximum is set before its Value, because NumericUpDown throws when Value
@@ -40,7 +40,7 @@ namespace ShowImagYUV
             m_GnumericUpDown.Value = FillData.G;
             m_BnumericUpDown.Value = FillData.B;
             m_AnumericUpDown.Value = FillData.A;
-            m_ParentFormImage = parentForm;
+            m_ParentFormImage = ParentPictureBox;
         }
         private void  ApplyButton_Click(object sender, EventArgs e){
             int[] pos = { (int)m_WidthnumericUpDown.Value , (int) m_HeightNumericUpDown.Value , (int) m_LeftNumericUpDown.Value , (int) m_UpNumericUpDown.Value };

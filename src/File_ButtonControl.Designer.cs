@@ -31,10 +31,10 @@ namespace ShowImagYUV
         {
             this.components = new System.ComponentModel.Container();
             this.m_FileButton = new System.Windows.Forms.Button();
-            this.m_TileGgroupBox = new System.Windows.Forms.GroupBox();
+            this.m_TitleGroupBox = new System.Windows.Forms.GroupBox();
             this.m_File_drop_DragTextBox = new ShowImagYUV.Drop_DragTextBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.m_TileGgroupBox.SuspendLayout();
+            this.m_TitleGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // m_FileButton
@@ -48,16 +48,16 @@ namespace ShowImagYUV
             this.m_FileButton.UseVisualStyleBackColor = true;
             this.m_FileButton.Click += new System.EventHandler(this.m_FileButton_Click);
             // 
-            // m_TileGgroupBox
+            // m_TitleGroupBox
             // 
-            this.m_TileGgroupBox.Controls.Add(this.m_File_drop_DragTextBox);
-            this.m_TileGgroupBox.Controls.Add(this.m_FileButton);
-            this.m_TileGgroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.m_TileGgroupBox.Location = new System.Drawing.Point(0, 0);
-            this.m_TileGgroupBox.Name = "m_TileGgroupBox";
-            this.m_TileGgroupBox.Size = new System.Drawing.Size(289, 38);
-            this.m_TileGgroupBox.TabIndex = 2;
-            this.m_TileGgroupBox.TabStop = false;
+            this.m_TitleGroupBox.Controls.Add(this.m_File_drop_DragTextBox);
+            this.m_TitleGroupBox.Controls.Add(this.m_FileButton);
+            this.m_TitleGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.m_TitleGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.m_TitleGroupBox.Name = "m_TitleGroupBox";
+            this.m_TitleGroupBox.Size = new System.Drawing.Size(289, 38);
+            this.m_TitleGroupBox.TabIndex = 2;
+            this.m_TitleGroupBox.TabStop = false;
             // 
             // m_File_drop_DragTextBox
             // 
@@ -72,11 +72,11 @@ namespace ShowImagYUV
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.m_TileGgroupBox);
+            this.Controls.Add(this.m_TitleGroupBox);
             this.Name = "File_ButtonControl";
             this.Size = new System.Drawing.Size(289, 38);
-            this.m_TileGgroupBox.ResumeLayout(false);
-            this.m_TileGgroupBox.PerformLayout();
+            this.m_TitleGroupBox.ResumeLayout(false);
+            this.m_TitleGroupBox.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -85,17 +85,17 @@ namespace ShowImagYUV
 
         private Drop_DragTextBox m_File_drop_DragTextBox;
         private System.Windows.Forms.Button m_FileButton;
-        private System.Windows.Forms.GroupBox m_TileGgroupBox;
+        private System.Windows.Forms.GroupBox m_TitleGroupBox;
         private System.Windows.Forms.ToolTip toolTip;
         public string ToolTip
         {
             get { return this.toolTip.GetToolTip(m_File_drop_DragTextBox); }
             set { this.toolTip.SetToolTip(m_File_drop_DragTextBox,value); }
         }
-        public string TileText
+        public string TitleText
         {
-            get { return this.m_TileGgroupBox.Text; }
-            set { this.m_TileGgroupBox.Text = value; }
+            get { return this.m_TitleGroupBox.Text; }
+            set { this.m_TitleGroupBox.Text = value; }
         }
 
         public string FileName

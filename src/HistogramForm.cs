@@ -205,13 +205,13 @@ namespace ShowImagYUV
 					}
 				}
 			}else{
-				// The supplied arrays are per-pixel planes indexed [y,x]. Every value must be
+				// The supplied arrays are per-pixel planes indexed [x,y]. Every value must be
 				// 0..255 because it indexes a 256-entry histogram. The G and B planes must be
 				// non-null and at least as large as the R plane, since only R is tested.
-				for(int y=0; y<m_RHistogram.GetLength(0); y++){
-					for(int x=0; x<m_RHistogram.GetLength(1); x++){
+				for(int x=0; x<m_RHistogram.GetLength(0); x++){
+					for(int y=0; y<m_RHistogram.GetLength(1); y++){
 						// Y成分
-						int iValue = (int)m_RHistogram[y,x];
+						int iValue = (int)m_RHistogram[x,y];
 						iMaxRValue = Math.Max(iMaxRValue,iValue);
 						iMinRValue = Math.Min(iMinRValue,iValue);
 						lSumRValue += iValue;
@@ -219,7 +219,7 @@ namespace ShowImagYUV
 						iRHistogram[iValue]++;
 				
 						// Cb成分
-						iValue = (int)m_GHistogram[y,x];
+						iValue = (int)m_GHistogram[x,y];
 						iMaxGValue = Math.Max(iMaxGValue,iValue);
 						iMinGValue = Math.Min(iMinGValue,iValue);
 						lSumGValue += iValue;
@@ -227,7 +227,7 @@ namespace ShowImagYUV
 						iGHistogram[iValue]++;
 				
 						// Cr成分
-						iValue = (int)m_BHistogram[y,x];
+						iValue = (int)m_BHistogram[x,y];
 						iMaxBValue = Math.Max(iMaxBValue,iValue);
 						iMinBValue = Math.Min(iMinBValue,iValue);
 						lSumBValue += iValue;
@@ -251,25 +251,25 @@ namespace ShowImagYUV
 			// Each of the 256 levels takes two adjacent columns, which fills the 512-pixel width.
 			for(int x=0; x<512; x+=2){
 				// R(Y)
-				int iOption	= (Math.Min(iRHistogram[x/2], iRThreshold) * Height[0]) / iRThreshold;
+				int iBarHeight	= (Math.Min(iRHistogram[x/2], iRThreshold) * Height[0]) / iRThreshold;
 				// Filling runs from the bottom edge upward, so zero-height bars draw nothing.
-				for(int y=Height[0]-iOption; y<Height[0]; y++){
+				for(int y=Height[0]-iBarHeight; y<Height[0]; y++){
 					HisPic[0].SetPixel(x,	   y,	Color.Black);
 					HisPic[0].SetPixel(x+1,	y,	Color.Black);
 					iProgressValue++;
 					m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 				}
 				// G(Cb)
-				iOption	= (Math.Min(iGHistogram[x/2], iGThreshold) * Height[1]) / iGThreshold;
-				for(int y=Height[1]-iOption; y<Height[1]; y++){
+				iBarHeight	= (Math.Min(iGHistogram[x/2], iGThreshold) * Height[1]) / iGThreshold;
+				for(int y=Height[1]-iBarHeight; y<Height[1]; y++){
 					HisPic[1].SetPixel(x,	   y,	Color.Black);
 					HisPic[1].SetPixel(x+1,	y,	Color.Black);
 					iProgressValue++;
 					m_ProgressBar.Value = (int)((long)iProgressValue*100 / iProgressMax);
 				}
 				// B(Cr)
-				iOption	= (Math.Min(iBHistogram[x/2], iBThreshold) * Height[2]) / iBThreshold;
-				for(int y=Height[2]-iOption; y<Height[2]; y++){
+				iBarHeight	= (Math.Min(iBHistogram[x/2], iBThreshold) * Height[2]) / iBThreshold;
+				for(int y=Height[2]-iBarHeight; y<Height[2]; y++){
 					HisPic[2].SetPixel(x,	   y,	Color.Black);
 					HisPic[2].SetPixel(x+1,	y,	Color.Black);
 					iProgressValue++;

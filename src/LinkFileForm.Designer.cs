@@ -81,7 +81,7 @@ namespace ShowImagYUV
 			this.m_file_ButtonControl.Name = "m_file_ButtonControl";
 			this.m_file_ButtonControl.Size = new System.Drawing.Size(570, 38);
 			this.m_file_ButtonControl.TabIndex = 0;
-			this.m_file_ButtonControl.TileText = "連結先File名設定";
+			this.m_file_ButtonControl.TitleText = "連結先File名設定";
 			this.m_file_ButtonControl.Title = "連結先のFile名を選択して下さい";
 			this.m_file_ButtonControl.ToolTip = "";
 			// 

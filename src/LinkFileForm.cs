@@ -116,14 +116,14 @@ namespace ShowImagYUV
 		}
 		private void Upbutton_Click(object sender, EventArgs e)
 		{
-			MoveItemUp(-1);
+			MoveItem(-1);
 		}
 		/// <summary>
 		/// DownOrUp is -1 for up and +1 for down. Nothing moves unless exactly one row is selected,
 		/// and a row never moves past either end. Only the file name cell is swapped, and the
 		/// selection follows it.
 		/// </summary>
-		private void MoveItemUp(int DownOrUp)
+		private void MoveItem(int DownOrUp)
 		{
 			if (m_LinkFilesDataGridViewClass.SelectedRows.Count == 1)
 			{
@@ -141,7 +141,7 @@ namespace ShowImagYUV
 		}
 		private void Downbutton_Click(object sender, EventArgs e)
 		{
-			MoveItemUp(+1);
+			MoveItem(+1);
 		}
 	}
 }
