@@ -863,19 +863,19 @@ namespace ShowImagYUV
                     byte[] Y = new byte[Y_Size];
                     // Everything after the Y plane is treated as chroma. A file shorter than
                     // Y_Size makes this length negative, and the allocation throws.
-                    byte[] RGB = new byte[MyFileInfo.Length - Y_Size];
+                    byte[] UV = new byte[MyFileInfo.Length - Y_Size];
                     using (FileStream TmpFile = new FileStream(filePath, FileMode.Open))
                     using (BinaryReader ReadFile = new BinaryReader(TmpFile))
                     {
                         Y = ReadFile.ReadBytes(Y_Size);
-                        RGB = ReadFile.ReadBytes((int)(MyFileInfo.Length - Y_Size));
+                        UV = ReadFile.ReadBytes((int)(MyFileInfo.Length - Y_Size));
                     }
                     Bitmap MyBitMap = new Bitmap(raw_Psize, raw_Height);
                     int[] RGB_tmp = new int[4];
                     uint[] YUV_tmp = new uint[4];
                     int[] ARGB_tmp = new int[raw_Height * raw_Psize];
                     int ARGB_tmpIndex = 0;
-                    int PosRGB = 0;
+                    int PosUV = 0;
                     for (int h_64pos = 0; h_64pos < (raw_Height / 16); h_64pos++)
                     {
                         for (int w_64pos = 0; w_64pos < (raw_Psize / 64); w_64pos++)
@@ -889,11 +889,11 @@ namespace ShowImagYUV
                                 int PosH = (tmpH / 2);       // 16 line for 8 line
                                 // Two rows of Y tiles share one row of chroma tiles. The chroma is
                                 // half height, so 16 Y lines need 8 chroma lines.
-                                PosRGB = PosW * 1024 + (PosH) * raw_Psize * 16;
+                                PosUV = PosW * 1024 + (PosH) * raw_Psize * 16;
                                 // The odd tile row of each pair uses the second 512 bytes of the
                                 // shared chroma tile.
                                 if (((tmpH) % 2) == 1)
-                                    PosRGB += 512;
+                                    PosUV += 512;
                                 for (int w16 = 0; w16 < 16; w16++)
                                 {
                                     for (int w64 = 0; w64 < 64; w64++)
@@ -903,8 +903,8 @@ namespace ShowImagYUV
                                             YUV_tmp[1] = Y[ARGB_tmpIndex];
                                             // Masking off bit 0 makes two adjacent pixels read the
                                             // same Cb/Cr byte pair.
-                                            YUV_tmp[2] = RGB[PosRGB + (w64 & 0xFFFFFFFE)];
-                                            YUV_tmp[3] = RGB[PosRGB + (w64 & 0xFFFFFFFE) + 1];
+                                            YUV_tmp[2] = UV[PosUV + (w64 & 0xFFFFFFFE)];
+                                            YUV_tmp[3] = UV[PosUV + (w64 & 0xFFFFFFFE) + 1];
                                         }
                                         catch (Exception MyException)
                                         {
@@ -927,7 +927,7 @@ namespace ShowImagYUV
                                     // The chroma offset advances after every second Y line, so
                                     // each chroma line serves two Y lines.
                                     if (((w16) % 2) == 1)
-                                        PosRGB += 64;
+                                        PosUV += 64;
                                 }
                             }
 
@@ -1018,9 +1018,6 @@ namespace ShowImagYUV
                 if (File.Exists(YuvFileName))
                 {
                     FileInfo MyFileInfo = new FileInfo(YuvFileName);
-                    // This value is not used for the read. The layout comes from
-                    // GetYUVA_FromIconFile.
-                    int Yuv_High = Pic_width * Pic_Height * 3 / 2;
                     FileStream TmpFile = new FileStream(YuvFileName, FileMode.Open);
                     BinaryReader ReadFile = new BinaryReader(TmpFile);
                     GetYUVA_FromIconFile(ReadFile,out  Y_Data, out  U_Data, out  V_Data, out  Attr, Pic_width, Pic_Height);
@@ -1056,9 +1053,9 @@ namespace ShowImagYUV
                     FileInfo MyFileInfo = new FileInfo(ImgYUVFile);
                     // A 4:2:2 planar file must be exactly width*height*2 bytes. Example: 640x480
                     // gives 614400.
-                    int tmpH = pic_width * pic_height;
-                    tmpH *= 2;
-                    if (MyFileInfo.Length == tmpH)
+                    int file_size = pic_width * pic_height;
+                    file_size *= 2;
+                    if (MyFileInfo.Length == file_size)
                     {
                         FileStream TmpFile = new FileStream(ImgYUVFile, FileMode.Open);
                         BinaryReader ReadFile = new BinaryReader(TmpFile);
@@ -1066,15 +1063,15 @@ namespace ShowImagYUV
                         byte[] U_Data;
                         byte[] V_Data;
                         byte[] Attr;
-                        int Yuv_High = pic_width * pic_height;
-                        Y_Data = ReadFile.ReadBytes(Yuv_High);
+                        int Plane_Size = pic_width * pic_height;
+                        Y_Data = ReadFile.ReadBytes(Plane_Size);
                         // U and V each take half the Y size, because chroma is halved horizontally
                         // only.
-                        Yuv_High /= 2;
-                        U_Data = ReadFile.ReadBytes(Yuv_High);
-                        V_Data = ReadFile.ReadBytes(Yuv_High);
+                        Plane_Size /= 2;
+                        U_Data = ReadFile.ReadBytes(Plane_Size);
+                        V_Data = ReadFile.ReadBytes(Plane_Size);
                         // The attribute plane is filled with 255 for every chroma position.
-                        Attr = Enumerable.Repeat<byte>(255, Yuv_High).ToArray();
+                        Attr = Enumerable.Repeat<byte>(255, Plane_Size).ToArray();
                         ReadFile.Close();
                         TmpFile.Close();
 
@@ -1108,14 +1105,14 @@ namespace ShowImagYUV
             // Reads a 4:2:0 planar layout. Y is width*height bytes, and U and V are each a quarter
             // of that. Example: 640x480 gives 307200, then 76800 and 76800. A short file gives
             // short arrays without an error.
-            int Yuv_high = Pic_width * Pic_Height;
-            Y_Data = ReadFile.ReadBytes(Yuv_high);
-            Yuv_high /= 4;
-            U_Data = ReadFile.ReadBytes(Yuv_high);
-            V_Data = ReadFile.ReadBytes(Yuv_high);
+            int Plane_Size = Pic_width * Pic_Height;
+            Y_Data = ReadFile.ReadBytes(Plane_Size);
+            Plane_Size /= 4;
+            U_Data = ReadFile.ReadBytes(Plane_Size);
+            V_Data = ReadFile.ReadBytes(Plane_Size);
             // The attribute array is half the Y size and is all zeros.
-            Yuv_high *= 2;
-            Attr = Enumerable.Repeat<byte>(0, Yuv_high).ToArray();
+            Plane_Size *= 2;
+            Attr = Enumerable.Repeat<byte>(0, Plane_Size).ToArray();
 
         }
     }

@@ -481,8 +481,8 @@ namespace ShowImagYUV
                 // 1920 gives 1920 * 60 / 48 = 2400 bytes per row. The multiply comes before the
                 // divide so widths that are not multiples of 48 lose as little as possible to
                 // integer division.
-                int iPakcetSize_Y = iWidth * 60 / 48 * iHeight;
-                int iPacketSize_C = iPakcetSize_Y;
+                int iPacketSize_Y = iWidth * 60 / 48 * iHeight;
+                int iPacketSize_C = iPacketSize_Y;
 
                 if (File.Exists(m_FileNameextBox.Text))
                 {
@@ -512,7 +512,7 @@ namespace ShowImagYUV
                     }
 
 
-                    int file_size = iPakcetSize_Y + iPacketSize_C;
+                    int file_size = iPacketSize_Y + iPacketSize_C;
                     // Here the check is >= rather than ==, so trailing bytes after the luma and
                     // chroma planes are ignored.
                     if (fileinfo.Length >= file_size)
@@ -523,9 +523,9 @@ namespace ShowImagYUV
                         // BinaryReader.ReadUInt32 reads little-endian words. The byte counts are
                         // divided by 4, so up to 3 tail bytes of each plane are skipped, and the
                         // chroma words start right after the last whole luma word.
-                        uint[] y_data = new uint[iPakcetSize_Y / 4]; //Packetでは32ビット
+                        uint[] y_data = new uint[iPacketSize_Y / 4]; //Packetでは32ビット
                         uint[] c_data = new uint[iPacketSize_C / 4];
-                        for (int i = 0; i < iPakcetSize_Y / 4; i++)
+                        for (int i = 0; i < iPacketSize_Y / 4; i++)
                         {
                             y_data[i] = r.ReadUInt32();
                         }
@@ -577,27 +577,27 @@ namespace ShowImagYUV
                 // Three 10-bit samples fit in one 32-bit word, which is 4 bytes per 3 pixels. The
                 // remainder of width / 3 chooses how many bytes cover the partial last word of a
                 // row.
-                int iSoc_Block_Unit = (iWidth % 3);
+                int iWidthRemainder = (iWidth % 3);
 
-                int iPakcetSize_Y, iPacketSize_C;
+                int iPacketSize_Y, iPacketSize_C;
 
 
-                switch (iSoc_Block_Unit)
+                switch (iWidthRemainder)
                 {
                     case 0:
                         // The width divides exactly by 3. For width 1920 this is 1920 * 4 / 3 =
                         // 2560 bytes per row.
-                        iPacketSize_C = iPakcetSize_Y = iWidth * 4 / 3 * iHeight;
+                        iPacketSize_C = iPacketSize_Y = iWidth * 4 / 3 * iHeight;
                         break;
                     case 1:
                         // One pixel is left over. For width 1921: 1921 * 4 / 3 = 2561, plus 2,
                         // gives 2563 bytes per row.
-                        iPacketSize_C = iPakcetSize_Y = (iWidth * 4 / 3 + 2) * iHeight;
+                        iPacketSize_C = iPacketSize_Y = (iWidth * 4 / 3 + 2) * iHeight;
                         break;
                     default:
                         // Two pixels are left over. For width 1922: 1922 * 4 / 3 = 2562, plus 3,
                         // gives 2565 bytes per row.
-                        iPacketSize_C = iPakcetSize_Y = (iWidth * 4 / 3 + 3) * iHeight;
+                        iPacketSize_C = iPacketSize_Y = (iWidth * 4 / 3 + 3) * iHeight;
                         break;
 
                 }
@@ -628,16 +628,16 @@ namespace ShowImagYUV
                     }
 
 
-                    int file_size = iPakcetSize_Y + iPacketSize_C;
+                    int file_size = iPacketSize_Y + iPacketSize_C;
                     if (fileinfo.Length >= file_size)
                     {
                         FileStream fs = new FileStream(strFileName, FileMode.Open);
                         BinaryReader r = new BinaryReader(fs);
 
 
-                        uint[] y_data = new uint[iPakcetSize_Y / 4]; //Packetでは32ビット
+                        uint[] y_data = new uint[iPacketSize_Y / 4]; //Packetでは32ビット
                         uint[] c_data = new uint[iPacketSize_C / 4];
-                        for (int i = 0; i < iPakcetSize_Y / 4; i++)
+                        for (int i = 0; i < iPacketSize_Y / 4; i++)
                         {
                             y_data[i] = r.ReadUInt32();
                         }
@@ -783,14 +783,14 @@ namespace ShowImagYUV
                     FileInfo fileinfo = new FileInfo(strFileName);
                     // The base size is 2 bytes per pixel: one byte of luma plus two half-width
                     // chroma bytes. It is then scaled by bytes per sample in the switch.
-                    int iPakcetSize = iWidth * iHeight * 2;// 4:2:2 => 8bit  ,4:2:0 =>12bit YCC4:2:0ではサイズ小さい
+                    int iPacketSize = iWidth * iHeight * 2;// 4:2:2 => 8bit  ,4:2:0 =>12bit YCC4:2:0ではサイズ小さい
 
                     int iVscale = 1;
                     eEndiaFormat iEndian;
                     switch (eYUVFomat)
                     {
                         case eYUVFomat.eYCbCr422Plane16bit:
-                            iPakcetSize *= 2;//16bit
+                            iPacketSize *= 2;//16bit
                             iPixel *= 2;
                             iChroma *= 2;
                             iEndian = eEndiaFormat.eEndiaFormatUshort;
@@ -798,7 +798,7 @@ namespace ShowImagYUV
                         case eYUVFomat.eYCbCr422Plane12bit:
                             // 12-bit samples take 1.5 bytes. For 4:2:2 at 640x480: 614400 * 3 / 2
                             // = 921600 bytes.
-                            iPakcetSize = iPakcetSize * 3 / 2;//12bit
+                            iPacketSize = iPacketSize * 3 / 2;//12bit
                             iPixel = iPixel * 3 / 2;
                             iChroma = iChroma * 3 / 2;
                             iEndian = eEndiaFormat.eEndiaFormat12Bit;
@@ -807,7 +807,7 @@ namespace ShowImagYUV
                             // For 4:2:0 there are 1.5 samples per pixel, at 1.5 bytes per sample.
                             // For 640x480: luma 460800 bytes, each chroma plane 640 * 480 / 4 * 3
                             // / 2 = 115200 bytes, total 691200.
-                            iPakcetSize = iWidth * iHeight * 3 / 2 * 3 / 2;
+                            iPacketSize = iWidth * iHeight * 3 / 2 * 3 / 2;
                             iPixel = iWidth * iHeight * 3 / 2;
                             iChroma = iWidth * iHeight * 3 / 8;
                             iEndian = eEndiaFormat.eEndiaFormat12Bit;
@@ -826,7 +826,7 @@ namespace ShowImagYUV
 
                     // The check is >=, so extra trailing data is ignored. ReadBytes returns fewer
                     // bytes at end of file, so the planes must all fit.
-                    if (fileinfo.Length >= iPakcetSize)
+                    if (fileinfo.Length >= iPacketSize)
                     {
 
                         FileStream fs = new FileStream(strFileName, FileMode.Open);
