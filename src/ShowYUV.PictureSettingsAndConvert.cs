@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Resources;
 using System.IO;
 using ShowImagYUV.Properties;
-using System.Threading.Tasks;
 using Microsoft.Win32;
 
 
@@ -39,9 +38,6 @@ namespace ShowImagYUV
             // Alpha is fixed at 0xff, so every written pixel is opaque and the attr != 0 test
             // below always passes.
             int attr = 0xff;
-            // Only its Length is used, as the denominator of the progress percentage (width *
-            // height).
-            int[] pArrgb = new int[Pic_Height * Pic_width];
             int Yaddress = 0;
             int uVaddress = 0;
             // Sized from SaveImage, which always matches Pic_width x Pic_Height, so Yaddress
@@ -96,7 +92,7 @@ namespace ShowImagYUV
                     Yaddress++;
                     // Yaddress * 100 is evaluated in long, so more than about 21 million pixels do
                     // not overflow.
-                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((long)Yaddress * 100) / pArrgb.Length);
+                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((long)Yaddress * 100) / pSaveImageEditerArray.Length);
                 }
                 // height_12 == 1 advances the chroma row after every luma row (422, one chroma row
                 // per line); otherwise it advances only after odd rows, so rows 0 and 1 share
@@ -145,7 +141,6 @@ namespace ShowImagYUV
             int[] Rgb = new int[4] { 0, 0, 0, 0 };
             uint[] Yuv = new uint[4] { 0, 0, 0, 0 };
             int attr = 0xff;
-            int[] pArrgb = new int[Pic_Height * Pic_width];
             int Yaddress = 0;
             int uVaddress = 0;
             int[] pSaveImageEditerArray = new int[SaveImage.Width * SaveImage.Height];
@@ -154,10 +149,6 @@ namespace ShowImagYUV
             m_GHistogram = new uint[Pic_width, Pic_Height];
             m_BHistogram = new uint[Pic_width, Pic_Height];
 
-            // These options are built but no Parallel call uses them; the loops below run
-            // sequentially.
-            ParallelOptions parallelOptions = new ParallelOptions();
-            parallelOptions.MaxDegreeOfParallelism = 4;
 
             for (int height = 0; height < Pic_Height; height++)
             {
@@ -195,7 +186,7 @@ namespace ShowImagYUV
                     // is a negative int, which is what the ARGB layout needs.
                     if (attr != 0) pSaveImageEditerArray[Yaddress] = (attr << 24) | (Rgb[1] << 16) | (Rgb[2] << 8) | Rgb[3];
                     Yaddress++;
-                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((long)Yaddress * 100) / pArrgb.Length);
+                    if (ShowProgressBar) m_ProgressBar.Value = (int)(((long)Yaddress * 100) / pSaveImageEditerArray.Length);
                 }
                 if (height_12 == 1)
                 {

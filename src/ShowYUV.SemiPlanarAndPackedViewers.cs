@@ -35,7 +35,6 @@ namespace ShowImagYUV
            int[] iRGB = new int[4];
             uint[] _YUV = new uint[4];
             
-            int[] picArry = new int[Pic_Height * Pic_width];
             int picArryIndex = 0;
             int index_frame = 0;
             int index_yuv = 0;
@@ -68,7 +67,7 @@ namespace ShowImagYUV
                     picArryIndex++;
                     // The percentage is picArryIndex*100/(width*height), worked out in long so
                     // pictures above about 21.4 million pixels do not overflow.
-                    m_ProgressBar.Value = (int)((long)picArryIndex * 100 / picArry.Length);
+                    m_ProgressBar.Value = (int)((long)picArryIndex * 100 / bitArry.Length);
                 }
 
                 // For 4:2:2 every image row has its own UV row. For 4:2:0 the UV row advances only
@@ -123,7 +122,6 @@ namespace ShowImagYUV
            int[] iRGB = new int[4];
             uint[] _YUV = new uint[4];
             
-            int[] picArry = new int[Pic_Height * Pic_width];
             int picArryIndex = 0;
             int index_frame = 0;
             int index_yuv = 0;
@@ -189,7 +187,7 @@ namespace ShowImagYUV
                     GetRGBFromYuv(_YUV, ref iRGB);
                     bitArry[picArryIndex] = (Color.FromArgb(255, iRGB[1], iRGB[2], iRGB[3])).ToArgb();
                     picArryIndex++;
-                    m_ProgressBar.Value = (int)((long)picArryIndex * 100 / picArry.Length);
+                    m_ProgressBar.Value = (int)((long)picArryIndex * 100 / bitArry.Length);
                 }
                 // With an odd width the row ends on the last pair's middle byte, which it skips.
                 if ((Pic_width & 0x1) == 0x1)
@@ -266,7 +264,6 @@ namespace ShowImagYUV
             int[] iRGB = new int[4];
             uint[] _YUV = new uint[4];
             
-            int[] picArry = new int[Pic_Height * Pic_width];
             int picArryIndex = 0;
             int index_frame = 0;
             int index_uv = 0;
@@ -295,7 +292,7 @@ namespace ShowImagYUV
                     bitArry[picArryIndex] = (Color.FromArgb(255, iRGB[1], iRGB[2], iRGB[3])).ToArgb();
                     picArryIndex++;
                     index_frame++;
-                     m_ProgressBar.Value = (int)((long)picArryIndex * 100 / picArry.Length);
+                     m_ProgressBar.Value = (int)((long)picArryIndex * 100 / bitArry.Length);
                 }
 
                 if (Y420_422 == eYUVFomat.eYCbCr422PlanePixel)

@@ -18,6 +18,10 @@ namespace ShowImagYUV
 
         public const string REGISTRY_SOFTWARE_KEY = @"Software";
         public const string REGISTRY_SUB_KEY = "APL_Setting";
+        /// <summary>
+        /// These are value names under the settings key that hold the last size, formats and byte
+        /// orders.
+        /// </summary>
         public const string REGISTRY_SUBSIZE_WIDTH_KEY = "Width";
         public const string REGISTRY_SUBSIZE_HEIGHT_KEY = "Height";
         public const string REGISTRY_SUB_YUV_FORMAT_KEY = "YUV_FORMAT";
@@ -26,10 +30,6 @@ namespace ShowImagYUV
         public const string REGISTRY_SUB_CONVERT_RGBA_ORDER_KEY = "Convert_RGBA_Order";
         public const string REGISTRY_SUB_CONVERT_EDIAN_KEY = "Convert_ENDIAN";
         public const string REGISTRY_SUB_SHOW_EDIAN_KEY = "Showing_ENDIAN";
-        /// <summary>
-        /// These are value names under the settings key that hold the last size, formats and byte
-        /// orders.
-        /// </summary>
         bool m_IsEndLoading = false;
         uint[,] m_RHistogram = null;
         uint[,] m_GHistogram = null;
